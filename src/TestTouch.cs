@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class TestTouch : MonoBehaviour
+{
+    public UILabel CountLabel;
+    public Camera mCamera;
+
+
+    private int Count_;
+
+
+    // Use this for initialization
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(Input.touchCount > 0)
+        {
+            int iCount = Input.touchCount;
+            
+            for (int i = 0; i < iCount; i++)
+            {
+                if(Input.GetTouch(i).phase == TouchPhase.Began)
+                {
+                    Touch t = Input.GetTouch(i);
+                    // The touch is converted to viewport coordinates (0 to 1 across the screen),
+                    // not world space, before it is used as the ray origin.
+                    Vector2 pos = mCamera.ScreenToViewportPoint(t.position);
+
+                    // A zero direction makes this a point test, returning whichever 2D collider
+                    // contains the position.
+                    RaycastHit2D hit = Physics2D.Raycast(pos, Vector2.zero);
+                    if (hit)
+                    {
+                        Count_++;
+                    }
+                }
+            }
+        }
+
+        // The label is rewritten every frame, even on frames with no touches.
+        CountLabel.text = Count_.ToString();
+    }
+
+
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class csAnimationSound : MonoBehaviour
+{
+	public string mSoundName;
+	
+	void Start()
+	{
+	}
+	
+	// Update is called once per frame
+	void Update()
+	{
+	}
+	
+	/// <summary>
+	/// Returns early when no sound name is set. No sound is played in either case.
+	/// </summary>
+	public void SoundPlay()
+	{
+		if(mSoundName == null)
+		{
+			return;
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class csEmotionDestroy : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	/// <summary>
+	/// Calls Object.Destroy, which removes the object at the end of the current frame.
+	/// </summary>
+	public static void DestroyObject(GameObject Destroy_, float _Timer = 1.0f)
+	{
+		Destroy(Destroy_);
+	}
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/*
+1_5 두 번째 항아리 이벤트.
+*/
+public class csEvent_1_5_left_vase : csEventObjectBase
+{
+	// init.
+	public override void CustomStart()
+	{
+		// super.
+		base.CustomStart();
+	}
+
+	// 이벤트 리스너.
+	public override void Listener(string _tag = "", Dictionary<string, string> _info = null)
+	{
+		base.Listener(_tag, _info);
+		
+		if(_tag == "ACTION")
+		{
+			// 항아리 사운드.
+			AudioController.Play("sound_1_67_vase");
+
+			// 대화창.
+			mPlayController.ShowMessagePopup(LO.String("text_1_5_3"), this, "ASKVASE");
+		}
+		else if(_tag == "ASKVASE")
+		{
+			// 문구 읽어볼 것인지.
+			List<string> _list = new List<string>();
+			_list.Add(LO.SysString("sys_event_read"));
+			_list.Add(LO.SysString("sys_event_nothing"));
+			mPlayController.ShowActionPopup(_list, this, "READ");
+		}
+		else if(_tag == "READ")
+		{
+			string _result = _info["RESULT"];
+			// Only choice 0 shows the second vase's text.
+			if(_result == "0")
+			{
+				// 읽어 볼 것이라 응답한 경우.
+				mPlayController.ShowCenterMessageSingle(LO.String("text_1_5_4"));
+			}
+		}
+	}
+}

@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The tail key is a trap: taking it, or confirming again after taking it, calls MonsterHand, which
+/// kills the player only at grid cell (2, 14).
+/// </summary>
+public class csEvent_5_2_tailKey : csEventObjectBase
+{
+	public csTileMap_5_2_Controller mTileController;
+
+	public GameObject mHandMonObject;
+
+	public override void CustomStart()
+	{
+		base.CustomStart();
+	}
+
+	public override void Listener(string _tag = "", Dictionary<string, string> _info = null)
+	{
+		if (_tag == "ACTION")
+		{
+			string stringData = this.mInfoController.GetStringData("Get_Item_TailKey_5_2");
+			// The flag is empty until the key is taken and "Y" afterwards; any other value makes
+			// ACTION do nothing.
+			if (stringData == string.Empty)
+			{
+				AudioController.Play("sound_4_122_hull_breach");
+				this.mPlayController.ShowMessagePopup(LO.String("text_5_2_19"), this, "Ask_Check");
+			}
+			else if (stringData == "Y")
+			{
+				AudioController.Play("sound_4_122_hull_breach");
+				this.mPlayController.ShowMessagePopup(LO.String("text_5_2_19"), this, "Ask_Die");
+			}
+		}
+		else if (_tag == "Ask_Check")
+		{
+			List<string> list = new List<string>();
+			list.Add(LO.SysString("sys_event_confirmation"));
+			list.Add(LO.SysString("sys_event_nothing"));
+			this.mPlayController.ShowActionPopup(list, this, "Check");
+		}
+		else if (_tag == "Check")
+		{
+			string first = _info["RESULT"];
+			if (first == "0")
+			{
+				this.mPlayController.ShowMessagePopup(LO.String("text_5_2_18"), this, "AskGet");
+			}
+		}
+		else if (_tag == "AskGet")
+		{
+			List<string> list2 = new List<string>();
+			list2.Add(LO.SysString("sys_event_item_get"));
+			list2.Add(LO.SysString("sys_event_nothing"));
+			this.mPlayController.ShowActionPopup(list2, this, "Get");
+		}
+		else if (_tag == "Get")
+		{
+			string first2 = _info["RESULT"];
+			if (first2 == "0")
+			{
+				// The flag is set before the delayed MonsterHand call, so the next inspection
+				// takes the "Ask_Die" route even if the player has moved away.
+				this.mInfoController.SetStringData("Get_Item_TailKey_5_2", "Y");
+				this.mInfoController.AddItemCount("item_5_2_key_body", "1");
+				this.mInfoController.SetItemDiable("item_5_2_key_body");
+				// The one-second delay lets the pickup popups close before the check; if the
+				// player has left cell (2, 14) by then, nothing happens.
+				base.Invoke("MonsterHand", 1f);
+			}
+		}
+		else if (_tag == "CharDie")
+		{
+			csCharacterController component = this.mPlayController.mPlayerObject.GetComponent<csCharacterController>();
+			component.CharacterDie("Default", 0.5f);
+		}
+		else if (_tag == "Ask_Die")
+		{
+			List<string> list3 = new List<string>();
+			list3.Add(LO.SysString("sys_event_confirmation"));
+			list3.Add(LO.SysString("sys_event_nothing"));
+			this.mPlayController.ShowActionPopup(list3, this, "GetAfterDie");
+		}
+		else if (_tag == "GetAfterDie")
+		{
+			string first3 = _info["RESULT"];
+			if (first3 == "0")
+			{
+				this.MonsterHand();
+			}
+		}
+	}
+
+	private void MonsterHand()
+	{
+		csCharacterController component = this.mPlayController.mPlayerObject.GetComponent<csCharacterController>();
+		Vector2 b = new Vector2(2f, 14f);
+		// Exact Vector2 equality, so the player's current index must match the whole-number cell
+		// exactly.
+		if (b == component.mCurrentIndex)
+		{
+			AudioController.Play("sound_1_26_cg");
+			this.mHandMonObject.SetActive(true);
+			component.CharacterDie("Default", 1.5f);
+			// Tells the tile controller the player is dead so its own handling can react.
+			this.mTileController.mIsPlayerDeadMode = true;
+		}
+	}
+}
