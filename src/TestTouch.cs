@@ -26,9 +26,8 @@ public class TestTouch : MonoBehaviour
                 if(Input.GetTouch(i).phase == TouchPhase.Began)
                 {
                     Touch t = Input.GetTouch(i);
-                    // The touch is converted to viewport coordinates (0 to 1 across the screen),
-                    // not world space, before it is used as the ray origin.
-                    Vector2 pos = mCamera.ScreenToViewportPoint(t.position);
+                    // The touch is converted to world space before it is used as the ray origin.
+                    Vector2 pos = mCamera.ScreenToWorldPoint(t.position);
 
                     // A zero direction makes this a point test, returning whichever 2D collider
                     // contains the position.

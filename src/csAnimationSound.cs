@@ -14,7 +14,7 @@ public class csAnimationSound : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Returns early when no sound name is set. No sound is played in either case.
+	/// Returns early when no sound name is set, else plays mSoundName.
 	/// </summary>
 	public void SoundPlay()
 	{
@@ -22,5 +22,6 @@ public class csAnimationSound : MonoBehaviour
 		{
 			return;
 		}
+		AudioController.Play(mSoundName);
 	}
 }

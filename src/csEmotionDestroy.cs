@@ -13,10 +13,10 @@ public class csEmotionDestroy : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Calls Object.Destroy, which removes the object at the end of the current frame.
+	/// Calls Object.Destroy, which removes the object once _Timer seconds have passed.
 	/// </summary>
 	public static void DestroyObject(GameObject Destroy_, float _Timer = 1.0f)
 	{
-		Destroy(Destroy_);
+		Destroy(Destroy_, _Timer);
 	}
 }

@@ -18,8 +18,6 @@ public class csEvent_1_1_cabinet : csEventObjectBase {
 		if(_tag == "ITEMUSE") {
 			string useItem = _info["ITEM"];
 			if(useItem == "item_1_4_library_key") {
-				// The flag is set when the key is shown, before the player accepts the item.
-				mInfoController.SetStringData("USEDITEMPENGUINCOOKIE", "Y"); // 키체크
 				mPlayController.ShowMessagePopup(LO.String("text_1_1_39"), this, "GETCAFEPASSWORDKEY");
 			}
 		}

@@ -33,11 +33,6 @@ public class csEvent_1_4_key : csEventObjectBase
 				// 발견한 경위 설명 텍스트.
 				mPlayController.ShowMessagePopup(LO.String("text_1_4_8"), this, "ASKKEY");
 			}
-
-			// [근대사100]  item_1_4_key  획득함 
-			mInfoController.AddItemCount("ItemKey", "1");
-			// ItemKey is added on every ACTION, whether or not the prompt is shown.
-			mInfoController.SetItemDiable("ItemKey");
 		}
 		else if(_tag == "ASKKEY")
 		{

@@ -47,10 +47,14 @@ public class csEvent_1_7_cookie : csEventObjectBase
             mPlayController.ShowActionPopup(action, this, "OPEN");
         }
 
-        // Fires for any choice in the confirmation popup, since no result is checked here.
+        // Only the first choice in the confirmation popup goes on to the item prompt.
         if (_tag == "OPEN")
         {
-            mPlayController.ShowMessagePopup(LO.String("text_1_7_16"), this, "CookieGet2" );
+            string _action = _info["RESULT"];
+            if (_action == "0")
+            {
+                mPlayController.ShowMessagePopup(LO.String("text_1_7_16"), this, "CookieGet2" );
+            }
         }
 
         if (_tag == "CookieGet2")

@@ -116,7 +116,7 @@ public class csEvent_2_9_computer : csEventObjectBase
             // Setting "N" before AllOffEvent runs makes CustomStart pick the "default" trigger and
             // ACTION show the solved message.
             mInfoController.SetStringData("state_b1_9_computer_on", "N");
-            mInfoController.SetStringData("state_Clear_2_9_first_Qeust", "Y");
+            mInfoController.SetStringData("state_Clear_2_9_first_Quest", "Y");
         }
     }
 

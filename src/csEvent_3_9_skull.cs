@@ -43,13 +43,18 @@ public class csEvent_3_9_skull : csEventObjectBase
 		
 		else if (_tag == "ReadSkull")
 		{
-			if(mNumber == 0)
+			string result = _info["RESULT"];
+			// Only the first choice reads the skull.
+			if(result == "0")
 			{
-				mPlayController.ShowCenterMessageSingle(LO.String("text_3_9_3"));
-			}
-			else if(mNumber == 1)
-			{
-				mPlayController.ShowCenterMessageSingle(LO.String("text_3_9_4"));
+				if(mNumber == 0)
+				{
+					mPlayController.ShowCenterMessageSingle(LO.String("text_3_9_3"));
+				}
+				else if(mNumber == 1)
+				{
+					mPlayController.ShowCenterMessageSingle(LO.String("text_3_9_4"));
+				}
 			}
 		}
 

@@ -38,10 +38,15 @@ public class csEvent_4_11_deathHall : csEventObjectBase {
 		}
 		else if(_tag == "EVENT_2")
 		{
-			mIsPlayerDeadMode = true;
-			mCharController.CharacterDie("default", 1.5f);
-			// Control is disabled so input cannot fight the pull in Update.
-			mCharController.mIsEnable = false;
+			string result = _info["RESULT"];
+			// Only the first choice kills. Choosing nothing ends the exchange.
+			if (result == "0")
+			{
+				mIsPlayerDeadMode = true;
+				mCharController.CharacterDie("default", 1.5f);
+				// Control is disabled so input cannot fight the pull in Update.
+				mCharController.mIsEnable = false;
+			}
 		}
 	}
 	

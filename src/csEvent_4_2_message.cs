@@ -31,14 +31,18 @@ public class csEvent_4_2_message : csEventObjectBase
             selectList.Add(LO.SysString("sys_event_confirmation"));
             selectList.Add(LO.SysString("sys_event_nothing"));
 
-            // EVENT_2 never reads RESULT, so both options show the result message.
+            // In EVENT_2 only the first option shows the result message.
             mPlayController.ShowActionPopup(selectList, this, "EVENT_2");
         }
         else if (_tag == "EVENT_2")
         {
-            // No branch here handles EVENT_3, so the chain ends with this message.
-            mPlayController.ShowCenterMessageSingle(
-                LO.String(mResultMessage), this, "EVENT_3", "1");
+            string result = _info["RESULT"];
+            if (result == "0")
+            {
+                // No branch here handles EVENT_3, so the chain ends with this message.
+                mPlayController.ShowCenterMessageSingle(
+                    LO.String(mResultMessage), this, "EVENT_3", "1");
+            }
         }
 
     }

@@ -2,8 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Fixed-text inspection object. RESULT is never read, so both options in the menu lead to
-/// text_4_3_4.
+/// Fixed-text inspection object. Only the first option in the menu leads to text_4_3_4.
 /// </summary>
 public class csEvent_4_3_message : csEventObjectBase
 {
@@ -32,9 +31,13 @@ public class csEvent_4_3_message : csEventObjectBase
         }
         else if (_tag == "EVENT_2")
         {
-            // EVENT_3 has no handler here, so the chain stops after this message.
-            mPlayController.ShowCenterMessageSingle(
-                LO.String("text_4_3_4"), this, "EVENT_3", "1");
+            string result = _info["RESULT"];
+            if (result == "0")
+            {
+                // EVENT_3 has no handler here, so the chain stops after this message.
+                mPlayController.ShowCenterMessageSingle(
+                    LO.String("text_4_3_4"), this, "EVENT_3", "1");
+            }
         }
 
     }

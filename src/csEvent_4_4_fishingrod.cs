@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// RESULT is never read, so choosing "nothing" still shows text_4_4_8. The first option uses
+/// Only the first option shows text_4_4_8; "nothing" ends the exchange. The first option uses
 /// LO.String rather than LO.SysString.
 /// </summary>
 public class csEvent_4_4_fishingrod : csEventObjectBase
@@ -31,9 +31,13 @@ public class csEvent_4_4_fishingrod : csEventObjectBase
         }
         else if (_tag == "EVENT_2")
         {
-            // EVENT_3 has no handler here, so the chain ends after this message.
-            mPlayController.ShowMessagePopup(
-                LO.String("text_4_4_8"), this, "EVENT_3");
+            string result = _info["RESULT"];
+            if (result == "0")
+            {
+                // EVENT_3 has no handler here, so the chain ends after this message.
+                mPlayController.ShowMessagePopup(
+                    LO.String("text_4_4_8"), this, "EVENT_3");
+            }
         }
 
     }

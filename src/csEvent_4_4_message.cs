@@ -2,8 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Fixed-text inspection object. Either menu option shows text_4_4_11, because RESULT is not
-/// checked.
+/// Fixed-text inspection object. Only the first menu option shows text_4_4_11.
 /// </summary>
 public class csEvent_4_4_message : csEventObjectBase
 {
@@ -32,9 +31,13 @@ public class csEvent_4_4_message : csEventObjectBase
         }
         else if (_tag == "EVENT_2")
         {
-            // EVENT_3 is not handled here, so this is the last step.
-            mPlayController.ShowCenterMessageSingle(
-                LO.String("text_4_4_11"), this, "EVENT_3", "1");
+            string result = _info["RESULT"];
+            if (result == "0")
+            {
+                // EVENT_3 is not handled here, so this is the last step.
+                mPlayController.ShowCenterMessageSingle(
+                    LO.String("text_4_4_11"), this, "EVENT_3", "1");
+            }
         }
 
     }

@@ -13,8 +13,8 @@ public class csEvent_4_5_message_1 : csEventObjectBase
     }
 
     /// <summary>
-    /// _info defaults to null, and no branch here reads it. RESULT is never checked, so both
-    /// options show mResultMessage.
+    /// _info defaults to null; only EVENT_2 reads it, and only the first option shows
+    /// mResultMessage.
     /// </summary>
     public override void Listener(string _tag, Dictionary<string, string> _info = null)
     {
@@ -36,10 +36,14 @@ public class csEvent_4_5_message_1 : csEventObjectBase
         }
         else if (_tag == "EVENT_2")
         {
-            // The callback tag "NOTHING" has no handler here, so the chain ends after the center
-            // message.
-            mPlayController.ShowCenterMessageSingle(
-                LO.String(mResultMessage), this, "NOTHING", "1");
+            string result = _info["RESULT"];
+            if (result == "0")
+            {
+                // The callback tag "NOTHING" has no handler here, so the chain ends after the center
+                // message.
+                mPlayController.ShowCenterMessageSingle(
+                    LO.String(mResultMessage), this, "NOTHING", "1");
+            }
         }
 
     }

@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// This uses the tags AskCheck and Check instead of EVENT_n. Check ignores RESULT, so both options
-/// show text_4_7_2.
+/// This uses the tags AskCheck and Check instead of EVENT_n. Only the first option shows
+/// text_4_7_2.
 /// </summary>
 public class csEvent_4_7_message : csEventObjectBase
 {
@@ -31,9 +31,13 @@ public class csEvent_4_7_message : csEventObjectBase
         }
         else if (_tag == "Check")
         {
-            // With a null listener and an empty tag, no callback returns to this object.
-            mPlayController.ShowCenterMessageSingle(
-                LO.String("text_4_7_2"), null, string.Empty, string.Empty);
+            string result = _info["RESULT"];
+            if (result == "0")
+            {
+                // With a null listener and an empty tag, no callback returns to this object.
+                mPlayController.ShowCenterMessageSingle(
+                    LO.String("text_4_7_2"), null, string.Empty, string.Empty);
+            }
         }
 
     }

@@ -82,8 +82,12 @@ public class csEvent_5_1_table : csEventObjectBase
         }
         else if( _tag == "Check")
         {
-            // RESULT isn't read here, so either choice shows text_5_1_2.
-            mPlayController.ShowMessagePopup(LO.String("text_5_1_2"), null, string.Empty) ;    
+            // Only the first choice shows text_5_1_2.
+            string t_action_result = _info[ "RESULT" ] ;
+            if(t_action_result == "0" )
+            {
+                mPlayController.ShowMessagePopup(LO.String("text_5_1_2"), null, string.Empty) ;    
+            }
         }
         else if(_tag == "BrokenDoll")
         {

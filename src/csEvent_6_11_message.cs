@@ -33,8 +33,12 @@ public class csEvent_6_11_message : csEventObjectBase {
 		}
 		else if(_tag == "EVENT_2")
 		{		
-			// Runs for either popup choice, since RESULT is not read here.
-			mPlayController.ShowCenterMessageSingle(LO.String(mResultMessage), this, "EVENT_3", "1");
+			string result = _info["RESULT"];
+			// Only the first popup choice shows the result message.
+			if(result == "0")
+			{
+				mPlayController.ShowCenterMessageSingle(LO.String(mResultMessage), this, "EVENT_3", "1");
+			}
 		}
 	}
 }

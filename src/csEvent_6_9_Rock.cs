@@ -38,8 +38,13 @@ public class csEvent_6_9_Rock : csEventObjectBase
         }
         else if( _tag == "EVENT_2")
         { 
-            // 검은색 뒷 배경 
-            mPlayController.EnableBlackCoverUnderUI(this, "EVENT_3" ); 
+            string result = _info["RESULT"];
+            // Only the first choice clears the rock.
+            if( result == "0" )
+            {
+                // 검은색 뒷 배경 
+                mPlayController.EnableBlackCoverUnderUI(this, "EVENT_3" ); 
+            }
         }
         else if( _tag == "EVENT_3" )
         {

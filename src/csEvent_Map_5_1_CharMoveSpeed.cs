@@ -56,14 +56,13 @@ public class csEvent_Map_5_1_CharMoveSpeed : csEventReceiver
 					Invoke ("CharDie", 0.5f);
 				}
 				
-				if(mCharController.mCurrentCharState == "UP_idel" ||
+				if(mCharController.mCurrentCharState == "UP_idle" ||
 				   mCharController.mCurrentCharState == "DOWN_idle" ||
 				   mCharController.mCurrentCharState == "LEFT_idle" ||
 				   mCharController.mCurrentCharState == "RIGHT_idle")
 				{
 					// The baseline moves only when the player is idle, so a steady walk piles up
-					// distance until it reaches 2. "UP_idel" must match the state string as
-					// spelled.
+					// distance until it reaches 2.
 					this.mAgoPosIndex = mCurrentPosIndex;
 				}				
 			}

@@ -29,9 +29,8 @@ public class csTileMap_7_2_Controller : csEventTileMapBase
             }
             else
             {
-                // Both calls go to the BGM player one after another, so the second track is the
-                // one requested last.
-                csBGMManager.GetInstance().PlayBGM("sound_6_34_tollbell");
+                // The bell plays as a sound beside the BGM track.
+                AudioController.Play("sound_6_34_tollbell");
                 csBGMManager.GetInstance().PlayBGM("BGM_floor_B6_Kevin_MacLeod_Deep_Horrors");
             }
         }

@@ -172,9 +172,8 @@ public class csTileMap_8_2_Controller : csEventTileMapBase
 			mPlayController.ShowEmotionPopup (csCharacterEmotionController.EmotionType.EmotionQuestion, 1f, mAriDoctor, 0.3f);
 			Invoke ("AniListener", 0.5f);
 		} else if (_tag == "Start_Ani_14") {
-			// Both the popup and the doctor's move name Start_Ani_15 as their callback, so
-			// Start_Ani_15 can run twice; its dialogue would then be shown again.
-			mPlayController.ShowCharacterMessagePopup (LO.String ("text_8_4_14"), "doctor_seriously1", this, "Start_Ani_15");
+			// The doctor's move alone carries the sequence on to Start_Ani_15.
+			mPlayController.ShowCharacterMessagePopup (LO.String ("text_8_4_14"), "doctor_seriously1", this, string.Empty);
 
 			mDoctorNav.SetCharAnimState ("right");
 			mDoctorNav.MoveAndShowDirection (new Vector2 (5f, 7f), "right", this, "Start_Ani_15");
