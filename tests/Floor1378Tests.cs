@@ -1,0 +1,279 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Floors 1, 3, 7 and 8 played from the player's input through their maps and events; then the
+/// rules they rest on. Maps hold only the tiles, events and inspector fields of the chain.
+/// </summary>
+public class Floor1378Tests : HostTest
+{
+	SceneMainHost mScene;
+	List<string> mShown = new List<string>();
+
+	csCharacterController Player
+	{
+		get { return mScene.Player; }
+	}
+
+	csGameInfoController Info
+	{
+		get { return mScene.mInfoController; }
+	}
+
+	static void Flags(params string[] _keys)
+	{
+		foreach(string key in _keys)
+		{
+			csPlayerSecure.GetInstance().SetString(key, "Y");
+		}
+	}
+
+	// The saved entry: the game goes on from _map (_x, _y) when the scene starts.
+	void Play(string _map, int _x, int _y, string _direction)
+	{
+		csPlayerSecure.GetInstance().SetString("UserCurrentMapName", _map);
+		csPlayerSecure.GetInstance().SetString("UserCurrentMapPosX", _x.ToString());
+		csPlayerSecure.GetInstance().SetString("UserCurrentMapPosY", _y.ToString());
+		csPlayerSecure.GetInstance().SetString("UserCurrentMapDirection", _direction);
+		Run(0.1f);
+	}
+
+	void Press(params string[] _directions)
+	{
+		foreach(string direction in _directions)
+		{
+			Player.InputDirection(direction);
+			Run(0.6f);
+		}
+	}
+
+	void Act()
+	{
+		Player.InputAction();
+		Run(0.1f);
+	}
+
+	void Use(string _item)
+	{
+		Player.InputUseItem(_item);
+		Run(0.1f);
+	}
+
+	void Pick(int _index)
+	{
+		mScene.PickChoice(_index);
+		Run(0.1f);
+	}
+
+	// Runs _seconds, closing every message or dialogue line as it shows and keeping its text.
+	void Read(float _seconds)
+	{
+		for(float t = 0; t < _seconds; t += 0.1f)
+		{
+			Run(0.1f);
+			if(mScene.mMessagePopup.gameObject.activeSelf)
+			{
+				mShown.Add(mScene.mMessagePopup.mMessageLabel.text);
+				mScene.mMessagePopup.MessageButtonAction();
+			}
+			else if(mScene.mCharacterPopup.gameObject.activeSelf)
+			{
+				mShown.Add(mScene.mCharacterPopup.mMessageLabel.text);
+				mScene.mCharacterPopup.MessageButtonAction();
+			}
+		}
+	}
+
+	// Takes an item offered by the message-then-choice of the faced event.
+	void Take()
+	{
+		Act();
+		Read(0.2f);
+		Pick(0);
+	}
+
+	GameObject Child(MapHost _map, string _name, bool _active = true)
+	{
+		return _map.AddChild(_map.mRoot, _name, _active);
+	}
+
+	// The controller of the loaded map.
+	T Map<T>() where T : Component
+	{
+		return mScene.mPlayController.mMapContainer.GetComponent<T>();
+	}
+
+	int Count(string _item)
+	{
+		return int.Parse(Info.ItemCount(_item));
+	}
+
+	// ---- floor 1 ----
+
+	[Fact]
+	public void PrologueWalksToTheDoorClosesItPlaysTheNoiseAndGivesTheKeypad()
+	{
+		mScene = SceneMainHost.Build();
+		MapHost map = MapHost.BuildFirstMap();
+		Run(0.1f);
+		mScene.mKeyPad.SetActive(false);
+		Run(4f);
+		Assert.Equal(new Vector2(5, 6), Player.mCurrentIndex);
+		Assert.Contains("close", Map<csTileMap_1_1_Controller>().mB1_EnterObject.Triggers);
+		Assert.True(AudioController.IsPlaying("sound_1_01_jaildoorclose"));
+		Assert.True(AudioController.IsPlaying("sound_1_02_tvnoise"));
+		Assert.Equal("Y", Info.GetStringData("PROLOGUE"));
+		Assert.True(mScene.mKeyPad.activeSelf);
+		Press("DOWN");
+		Assert.Equal(new Vector2(5, 7), Player.mCurrentIndex);
+	}
+
+	// 1_3: the vase breaks on the pass tile (2, 1); its door (4, 1) leads to 1_4 (2, 1).
+	static void BuildVaseHall()
+	{
+		MapHost map = new MapHost("TileMap_1_3_generated", 5, 3);
+		csTileMap_1_3_Controller hall = map.AddController<csTileMap_1_3_Controller>();
+		hall.mBrokenVaseObject = map.AddChild(map.mRoot, "BrokenVase", false);
+		hall.mOriginalVaseObject = map.AddChild(map.mRoot, "Vase", true);
+		hall.mTile_4_1_Event = map.AddEvent<csEventInfoMessage>(0, 0);
+		hall.mTile_4_3_Event = map.AddEvent<csEventInfoMessage>(1, 0);
+		csEventPassTile pass = map.Tile(2, 1).AddComponent<csEventPassTile>();
+		pass.mTileController = hall;
+		pass.mTileMessage = "BROKENVASE";
+		map.AddDoor(4, 1, "TileMap_1_4_generated", 2, 1, "UP");
+		map.Register();
+	}
+
+	// 1_4: the library key (2, 0); its door (0, 1) leads to 1_1 (8, 5).
+	static void BuildLibrary()
+	{
+		MapHost map = new MapHost("TileMap_1_4_generated", 4, 3);
+		csTileMap_1_4_Controller library = map.AddController<csTileMap_1_4_Controller>();
+		library.mCrashDoorObj = map.AddChild(map.mRoot, "CrashDoor", false);
+		library.mBrokenMirrorObj = map.AddChild(map.mRoot, "Mirror", false);
+		library.mLibraryKeyObject = map.AddChild(map.mRoot, "LibraryKey", false);
+		library.mTile_7_15_info = map.Info(3, 2);
+		map.AddEvent<csEvent_1_4_librarykey>(2, 0).mLibraryKeyObject = library.mLibraryKeyObject;
+		map.AddDoor(0, 1, "TileMap_1_1_generated", 8, 5, "RIGHT");
+		map.Register();
+	}
+
+	[Fact]
+	public void LibraryKeyAfterTheBrokenVaseIsTradedAtTheCabinetAndTheCafeDoorOpensWith305()
+	{
+		Flags("PROLOGUE", "STAGE_ONE_COMPLETION_DOOR_LOCK");
+		mScene = SceneMainHost.Build();
+		MapHost first = MapHost.BuildFirstMap();
+		first.AddEvent<csEvent_1_1_cabinet>(9, 5);
+		BuildVaseHall();
+		BuildLibrary();
+		Play("TileMap_1_3_generated", 1, 1, "RIGHT");
+
+		Press("RIGHT", "RIGHT");
+		Assert.Equal("Y", Info.GetStringData("BROKENVASE"));
+		Assert.True(AudioController.IsPlaying("sound_7_10_broken_vase"));
+		Press("RIGHT");
+		Act();
+		Assert.Equal("TileMap_1_4_generated", mScene.mPlayController.mCurrentMapString);
+		Assert.True(Map<csTileMap_1_4_Controller>().mLibraryKeyObject.activeSelf);
+
+		Take();
+		Assert.Equal(1, Count("item_1_4_library_key"));
+		Assert.False(Map<csTileMap_1_4_Controller>().mLibraryKeyObject.activeSelf);
+		Press("LEFT", "LEFT");
+		Act();
+		Assert.Equal("TileMap_1_1_generated", mScene.mPlayController.mCurrentMapString);
+
+		// The key on the cabinet (9, 5): the cafe password key, and nothing of the 1-6 desk.
+		Use("item_1_4_library_key");
+		Assert.Equal("text_1_1_39", mScene.mMessagePopup.mMessageLabel.text);
+		Read(0.2f);
+		Pick(0);
+		Assert.Equal(0, Count("item_1_4_library_key"));
+		Assert.Equal(1, Count("item_1_1_cafe_password_key"));
+		Assert.Equal(string.Empty, Info.GetStringData("USEDITEMPENGUINCOOKIE"));
+		Assert.Equal(0, Count("ItemKey"));
+
+		// To (1, 2) under the cafe door: a wrong code keeps the key, 305 opens the door.
+		Press("LEFT", "LEFT", "LEFT", "LEFT", "LEFT", "LEFT", "LEFT", "UP", "UP", "UP", "UP");
+		Assert.Equal(new Vector2(1, 2), Player.mCurrentIndex);
+		Use("item_1_1_cafe_password_key");
+		mScene.PressDigits("503");
+		Run(0.1f);
+		Assert.Equal(1, Count("item_1_1_cafe_password_key"));
+		Act();
+		Assert.Equal("TileMap_1_1_generated", mScene.mPlayController.mCurrentMapString);
+		Use("item_1_1_cafe_password_key");
+		mScene.PressDigits("305");
+		Run(0.1f);
+		Assert.Equal(0, Count("item_1_1_cafe_password_key"));
+		Assert.Equal("Y", Info.GetStringData("LOCK_CafeDoor_UNLOCK"));
+		Act();
+		Assert.Equal("TileMap_1_1_store_generated", mScene.mPlayController.mCurrentMapString);
+	}
+
+	// 1_6 after the bell: toys (1..3, 0), the book (4, 0), the toy box (5, 0), the bookcase (6, 0);
+	// the player walks row 1.
+	static void BuildToyRoom()
+	{
+		MapHost map = new MapHost("TileMap_1_6_generated", 7, 3);
+		csTilemap_1_6_Controller room = map.AddController<csTilemap_1_6_Controller>();
+		foreach(string name in new string[] { "mHeadObject", "mDeadHeadObject", "mDeskBookObject", "mTrashKeyObject", "mUsedItemObject", "mStageTwoKeyObject", "mBrokencastleObject", "mCastleObject", "mChildObject", "mHeadbangingObject", "SetBookCase" })
+		{
+			typeof(csTilemap_1_6_Controller).GetField(name).SetValue(room, map.AddChild(map.mRoot, name, false));
+		}
+		room.mHeadBangAnimator = room.mHeadbangingObject.AddComponent<Animator>();
+		room.mTile_10_5_info = map.Info(0, 2);
+		for(int i = 1; i <= 3; i++)
+		{
+			csEvent_1_6_toys toy = map.AddEvent<csEvent_1_6_toys>(i, 0);
+			toy.mIndex_ = i;
+			toy.mToysObject = room.mToyObj;
+			room.mToyObj.Add(map.AddChild(map.Tile(i, 0), "Toy", true));
+			room.mToyInfo.Add(map.Info(i, 0));
+		}
+		map.AddEvent<csEvent_1_6_bookGet>(4, 0).mBookDeskObject = room.mDeskBookObject;
+		map.AddEvent<csEvent_1_6_toyBox>(5, 0).mTilemapController = room;
+		map.AddEvent<csEvent_1_6_bookcase>(6, 0).mTilemapController = room;
+		map.Register();
+	}
+
+	[Fact]
+	public void ToyRoomIsEndedByTheToysAndTheBookBeforeTheTimer()
+	{
+		Flags("PROLOGUE", "STAGE_ONE_COMPLETION_DOOR_LOCK", "STARTANI_1_6");
+		mScene = SceneMainHost.Build();
+		BuildToyRoom();
+		Play("TileMap_1_6_generated", 1, 1, "UP");
+		Assert.True(mScene.mTimerUI.gameObject.activeSelf);
+
+		Take();
+		Press("RIGHT", "UP");
+		Take();
+		Press("RIGHT", "UP");
+		Take();
+		Press("RIGHT", "UP");
+		Take();
+		Assert.Equal(1, Count("item_1_6_toy_3"));
+		Assert.Equal(1, Count("item_1_6_childrens_book"));
+
+		Press("RIGHT", "UP");
+		Use("item_1_6_toy_1");
+		Use("item_1_6_toy_2");
+		Use("item_1_6_toy_3");
+		Assert.Equal("Y", Info.GetStringData("USEDITEMTOYS"));
+		Assert.Equal(string.Empty, Info.GetStringData("Map_1_6_SetGameEnd"));
+		Press("RIGHT", "UP");
+		Use("item_1_6_childrens_book");
+		Assert.Equal("Y", Info.GetStringData("Map_1_6_SetGameEnd"));
+		Assert.Equal("Y", Info.GetStringData("CASTLE_BROKEN"));
+		Assert.True(Map<csTilemap_1_6_Controller>().SetBookCase.activeSelf);
+		Assert.False(mScene.mTimerUI.gameObject.activeSelf);
+
+		// The timer's end passes: no headbang, no death.
+		Run(32f);
+		Assert.True(Player.mIsEnable);
+		Assert.DoesNotContain("headbanging", Map<csTilemap_1_6_Controller>().mHeadBangAnimator.Triggers);
+	}
+}
