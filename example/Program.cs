@@ -28,6 +28,11 @@ public static class Program
 
 	public static void Main()
 	{
+		// The intro scene: its controller hands over to SceneMain, whose objects are built below.
+		new GameObject("IntroController").AddComponent<csIntroController>();
+		Host.Frame(Step);
+		Console.WriteLine("intro -> " + Application.loadedLevelName);
+
 		MapHost.BuildFirstMap();
 		mHost = SceneMainHost.Build();
 		Console.WriteLine("progress file: " + PlayerPrefs.FilePath);
