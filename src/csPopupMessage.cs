@@ -30,6 +30,9 @@ public class csPopupMessage : MonoBehaviour
 	{
 		this.gameObject.SetActive( false );
 		
+		// The keypad comes back with the close; a cut-scene hides it again in its callback.
+		GameObject.Find( "PlayGameController" ).GetComponent<csPlayGameController>().ShowKeyPad();
+		
 		csEventReceiver		_re		= mListener;
 		string				_t		= mTag;
 		mListener	= null;

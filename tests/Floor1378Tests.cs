@@ -276,4 +276,156 @@ public class Floor1378Tests : HostTest
 		Assert.True(Player.mIsEnable);
 		Assert.DoesNotContain("headbanging", Map<csTilemap_1_6_Controller>().mHeadBangAnimator.Triggers);
 	}
+
+	[Fact]
+	public void RedBellBrokenByTheMopEndsStageOneOnTheFirstMap()
+	{
+		Flags("PROLOGUE", "PROLOGUECOMPLETION");
+		mScene = SceneMainHost.Build();
+		MapHost.BuildFirstMap();
+		Run(0.1f);
+		Assert.True(AudioController.IsPlaying("sound_1_08_nuke_alert_tone"));
+		Assert.True(Map<csTileMap_1_1_Controller>().mBellRed.activeSelf);
+
+		Press("DOWN", "DOWN", "LEFT", "LEFT", "LEFT");
+		Take();
+		Press("RIGHT", "RIGHT", "RIGHT", "RIGHT");
+		Assert.Equal(new Vector2(6, 7), Player.mCurrentIndex);
+		Use("item_1_5_mop_stick");
+		Assert.False(AudioController.IsPlaying("sound_1_08_nuke_alert_tone"));
+		Assert.Equal("Y", Info.GetStringData("STAGE_ONE_COMPLETION_DOOR_LOCK"));
+		mShown.Clear();
+
+		Read(12f);
+		Assert.Equal(new Vector2(6, 6), Player.mCurrentIndex);
+		Assert.Equal(new[] { "text_1_1_35", "text_1_1_36" }, mShown.ToArray());
+		Assert.Equal("Y", Info.GetStringData("RedBell_OK"));
+		Assert.Equal(0, Count("item_1_5_mop_stick"));
+
+		// Back in control once the last line is closed.
+		Press("DOWN");
+		Assert.Equal(new Vector2(6, 7), Player.mCurrentIndex);
+	}
+
+	// ---- floor 3 ----
+
+	// 3_6: the quiz (1, 0), asked from (1, 1).
+	static void BuildQuizRoom()
+	{
+		MapHost map = new MapHost("TileMap_3_6_generated", 3, 3);
+		map.AddController<csEventTileMapBase>();
+		csEvent_3_6_quiz quiz = map.AddEvent<csEvent_3_6_quiz>(1, 0);
+		for(int i = 0; i < 10; i++)
+		{
+			quiz.mContainer.Add(i.ToString());
+		}
+		quiz.mCloseEyeObject = map.AddChild(map.Tile(1, 0), "CloseEye", false);
+		map.Register();
+	}
+
+	// Reads the question and answers it, rightly or not.
+	void Answer(bool _right)
+	{
+		Read(0.5f);
+		int correct = int.Parse(Info.GetStringData("Correct"));
+		Pick(_right ? correct : (correct + 1) % 3);
+	}
+
+	[Fact]
+	public void QuizAnsweredRightThreeTimesGivesTheScrewdriver()
+	{
+		mScene = SceneMainHost.Build();
+		BuildQuizRoom();
+		Play("TileMap_3_6_generated", 1, 1, "UP");
+		Act();
+		Answer(true);
+		Answer(true);
+		Answer(true);
+		Read(0.5f);
+		Pick(0);
+		Read(0.5f);
+		Assert.Equal(1, Count("item_3_6_screwdriver"));
+		Assert.Equal("Y", Info.GetStringData("Map_3_6_Quiz"));
+		Assert.True(mScene.mPlayController.mMapContainer.GetComponentInChildren<csEvent_3_6_quiz>().mCloseEyeObject.activeSelf);
+		Assert.True(Player.mIsEnable);
+	}
+
+	[Fact]
+	public void QuizAnsweredWrongKillsAndTheRoomStartsAgain()
+	{
+		mScene = SceneMainHost.Build();
+		BuildQuizRoom();
+		Play("TileMap_3_6_generated", 1, 1, "UP");
+		Press("LEFT");
+		Press("RIGHT", "UP");
+		Act();
+		Answer(true);
+		Answer(false);
+		Read(0.2f);
+		Assert.Equal("text_3_6_45", mShown[mShown.Count - 1]);
+		Assert.False(Player.mIsEnable);
+		Run(1f);
+		Assert.True(Player.mIsEnable);
+		Assert.Equal(new Vector2(1, 1), Player.mCurrentIndex);
+		Assert.Equal(0, Count("item_3_6_screwdriver"));
+	}
+
+	// 3_10: the bucket (0, 0), the landing net (1, 0), the water (2, 0), the web key (3, 0).
+	static void BuildPond()
+	{
+		MapHost map = new MapHost("TileMap_3_10_generated", 4, 2);
+		map.AddController<csEventTileMapBase>();
+		map.AddEvent<csEvent_3_10_Bucket>(0, 0).mBucketObject = map.AddChild(map.Tile(0, 0), "Bucket", true);
+		map.AddEvent<csEvent_3_10_landingNet>(1, 0);
+		map.AddEvent<csEvent_3_10_GetItem>(2, 0);
+		map.AddEvent<csEvent_3_10_NextKey>(3, 0);
+		map.Register();
+	}
+
+	[Fact]
+	public void LoachIsCaughtWithTheLandingNetIntoTheBucket()
+	{
+		mScene = SceneMainHost.Build();
+		BuildPond();
+		Play("TileMap_3_10_generated", 0, 1, "UP");
+		Take();
+		Assert.Equal(1, Count("item_3_10_bucket"));
+		Press("RIGHT", "UP");
+		Act();
+		Read(0.3f);
+		Pick(0);
+		Assert.Equal(1, Count("item_3_10_landing_net"));
+
+		Press("RIGHT", "UP");
+		Use("item_3_10_landing_net");
+		Read(0.5f);
+		Assert.Equal(new[] { "text_3_10_9", "text_3_10_10", "text_3_10_14" }, mShown.GetRange(mShown.Count - 3, 3).ToArray());
+		Pick(0);
+		Assert.Equal(1, Count("item_3_10_loach_bucket"));
+		Assert.Equal(0, Count("item_3_10_landing_net"));
+		Assert.Equal(0, Count("item_3_10_bucket"));
+	}
+
+	[Fact]
+	public void WebIsBurntWithTheLighterAndTheB3KeyTaken()
+	{
+		// The snake of B3 is out (a flag no file of src writes yet; see the report).
+		Flags("CreateSnake_3_1");
+		mScene = SceneMainHost.Build();
+		BuildPond();
+		Play("TileMap_3_10_generated", 3, 1, "UP");
+		Info.AddItemCount("item_3_7_lighter", "1");
+		Act();
+		Read(0.2f);
+		Assert.Equal("text_3_10_1", mShown[0]);
+		Assert.Equal(0, Count("item_3_10_B3_key"));
+
+		Use("item_3_7_lighter");
+		Read(0.5f);
+		Assert.True(AudioController.IsPlaying("sound_3_125_burn_web"));
+		Pick(0);
+		Assert.Equal(1, Count("item_3_10_B3_key"));
+		Assert.Equal(0, Count("item_3_7_lighter"));
+		Assert.Equal("Y", Info.GetStringData("Used_Item_Lighter"));
+	}
 }

@@ -368,13 +368,9 @@ public class Floor2And4Tests : HostTest
 
 		Assert.Equal(new[] { "move" }, c.mBearAnimator.Triggers);
 		Assert.False(c.mTileContainer[0].mEnableMove);
-		System.Console.WriteLine("DBG0 t=" + Time.time + " on=" + c.mBearAnimator.gameObject.activeInHierarchy + " " + c.mBearAnimator.enabled);
 		AnswerNothing("UP");
 
-		Run(2f);
-		c.mBearAnimator.GetComponent<csEvent_4_2_bear>().AnimationDone();
-		System.Console.WriteLine("DBG2 " + Info.GetStringData("Event_4_2_Monster_Bear_Moved"));
-		System.Console.WriteLine("DBG t=" + Time.time + " tr=" + string.Join(",", c.mBearAnimator.Triggers) + " ctl=" + (c.mBearAnimator.GetComponent<csEvent_4_2_bear>().mTileController == c));
+		Run(2.1f);
 		Assert.Equal("Y", Info.GetStringData("Event_4_2_Monster_Bear_Moved"));
 		Assert.False(c.mBearAnimator.gameObject.activeSelf);
 		mHost.Player.InputDirection("RIGHT");

@@ -228,6 +228,28 @@ public class Floor5And6Tests : HostTest
 	}
 
 	[Fact]
+	public void DollOnTheTableBreaksOnceTheFivePoisonsAreUsed()
+	{
+		BuildMap5_1();
+		csPlayerSecure secure = csPlayerSecure.GetInstance();
+		foreach (string map in new string[] { "6", "7", "8", "9", "10" })
+			secure.SetString("Used_Poison_5_" + map, "Y");
+		secure.SetString("Used_Item_AllDoll", "Y");
+		secure.SetString("B5_Enter", "Y");
+		Play("TileMap_5_1_generated", 2, 2, "UP");
+		Run(0.1f);
+		Assert.True(Shown("B5Door"));
+		Assert.Equal("UNLOCK", Find("tile_0_0").GetComponent<csItemHaveEvent>().mEventState);
+		Assert.Equal("Y", Info.GetStringData("LastAniEnd"));
+		Assert.True(Shown("StandDoll"));
+		Act("UP");
+		Run(3 * SceneMainHost.CenterMessageTime + 2.5f);
+		Assert.True(Shown("BrokenDoll"));
+		Answer(0);
+		Assert.Equal("1", Info.ItemCount("item_5_1_B5_key"));
+	}
+
+	[Fact]
 	public void TailKeyTakenAtItsCellLetsTheHandDragThePlayerToDeath()
 	{
 		MapHost map = new MapHost("TileMap_5_2_generated", 4, 16);
@@ -239,8 +261,12 @@ public class Floor5And6Tests : HostTest
 		key.mTileController = c;
 		key.mHandMonObject = c.mHandObject;
 		map.Register();
+		csPlayerSecure.GetInstance().SetString("GETHammer_5_2", "Y");
 		Play("TileMap_5_2_generated", 2, 14, "UP");
 		Run(0.1f);
+		// The hammer taken before stays taken, its tile free.
+		Assert.False(Shown("Hammer"));
+		Assert.True(Find("tile_3_3").GetComponent<csTileInfo>().mEnableMove);
 
 		Act("UP");
 		Answer(1);
@@ -251,7 +277,6 @@ public class Floor5And6Tests : HostTest
 		Assert.Equal("1", Info.ItemCount("item_5_2_key_body"));
 		Assert.Equal("Y", Info.GetStringData("Get_Item_TailKey_5_2"));
 		Run(1.1f);
-		Assert.True(c.mIsPlayerDeadMode == false);
 		csTileMap_5_2_Controller live = mHost.mPlayController.mMapContainer.GetComponent<csTileMap_5_2_Controller>();
 		Assert.True(live.mIsPlayerDeadMode);
 		Assert.True(live.mHandObject.activeSelf);
@@ -330,7 +355,9 @@ public class Floor5And6Tests : HostTest
 		Assert.Equal("Y", Info.GetStringData("Used_Poison_5_6"));
 		Assert.Equal(MapHost.TilePosition(1, 0), frame.position);
 
+		csPlayerSecure.GetInstance().SetString("Get_Item_HeadDoll_5_6", "Y");
 		Restart(BuildMap5_6);
+		Assert.False(Shown("HeadDoll"));
 		Run(3f);
 		Assert.Equal(MapHost.TilePosition(1, 0), Find("Frame").transform.position);
 		Assert.False(Shown("StandFish4"));
