@@ -236,6 +236,7 @@ public class Floor1378Tests : HostTest
 		map.AddEvent<csEvent_1_6_bookGet>(4, 0).mBookDeskObject = room.mDeskBookObject;
 		map.AddEvent<csEvent_1_6_toyBox>(5, 0).mTilemapController = room;
 		map.AddEvent<csEvent_1_6_bookcase>(6, 0).mTilemapController = room;
+		map.AddDoor(0, 1, "TileMap_1_6_generated", 1, 1, "UP");
 		map.Register();
 	}
 
@@ -427,5 +428,200 @@ public class Floor1378Tests : HostTest
 		Assert.Equal(1, Count("item_3_10_B3_key"));
 		Assert.Equal(0, Count("item_3_7_lighter"));
 		Assert.Equal("Y", Info.GetStringData("Used_Item_Lighter"));
+	}
+
+	// ---- floors 7 and 8 ----
+
+	// 7_2 or 7_3 with a door (1, 0) to 7_4 (7, 10); 7_4 with the ending boss scene.
+	static void BuildBossFloor(string _hall)
+	{
+		MapHost hall = new MapHost("TileMap_" + _hall + "_generated", 3, 3);
+		if(_hall == "7_2")
+			hall.AddController<csTileMap_7_2_Controller>();
+		else
+			hall.AddController<csTileMap_7_3_Controller>();
+		hall.AddDoor(1, 0, "TileMap_7_4_generated", 7, 10, "UP");
+		hall.Register();
+
+		MapHost map = new MapHost("TileMap_7_4_generated", 10, 12);
+		csTileMap_7_4_Controller boss = map.AddController<csTileMap_7_4_Controller>();
+		foreach(string name in new string[] { "mMotherSkullObject", "mChildFist", "mChildSecond", "mChildThird", "mChildThird_half", "mChildFourth", "mMonsterPicture", "mMonsterObject" })
+		{
+			typeof(csTileMap_7_4_Controller).GetField(name).SetValue(boss, map.AddChild(map.mRoot, name, name == "mChildFist"));
+		}
+		boss.mMonsterObject.AddComponent<Animator>();
+		map.Register();
+		MapHost.RegisterBoss("MonsterBoss_Base");
+	}
+
+	[Theory]
+	[InlineData("7_2")]
+	[InlineData("7_3")]
+	public void EndingBossSceneRunsItsTalkThenTheTimerKillsAndTheBossComes(string _hall)
+	{
+		mScene = SceneMainHost.Build();
+		BuildBossFloor(_hall);
+		Play("TileMap_" + _hall + "_generated", 1, 1, "UP");
+		Assert.True(AudioController.IsPlaying("sound_6_34_tollbell"));
+		Assert.True(AudioController.IsPlaying("BGM_floor_B6_Kevin_MacLeod_Deep_Horrors"));
+		Act();
+		Assert.Equal("TileMap_7_4_generated", mScene.mPlayController.mCurrentMapString);
+
+		for(int i = 0; i < 300 && !mScene.mTimerUI.gameObject.activeSelf; i++)
+		{
+			Read(0.1f);
+		}
+		csTileMap_7_4_Controller boss = Map<csTileMap_7_4_Controller>();
+		Assert.Equal(new Vector2(7, 7), Player.mCurrentIndex);
+		Assert.Equal(new[] { "text_7_4_1", "text_7_4_32" }, new[] { mShown[0], mShown[mShown.Count - 1] });
+		Assert.Single(mShown.FindAll(t => t == "text_7_4_32"));
+		Assert.True(mScene.mKeyPad.activeSelf && mScene.mPlayController.mEnableKeyPad);
+		Run(1f);
+		Assert.True(boss.mMonsterObject.activeSelf);
+
+		Run(2.1f);
+		Assert.Contains("second", boss.mMonsterObject.GetComponent<Animator>().Triggers);
+		Assert.False(Player.mIsEnable);
+		Run(0.6f);
+		Assert.Equal(new Vector2(7, 10), Player.mCurrentIndex);
+		Assert.Equal("Y", Info.GetStringData("Event_Ending_Boss_Danger_Mode"));
+		boss = Map<csTileMap_7_4_Controller>();
+		Assert.True(boss.mMonsterPicture.activeSelf);
+		Press("UP");
+		Run(1.5f);
+		Assert.NotNull(boss.mMonster);
+	}
+
+	// 8_2: the wake-up animation ends by covering the screen; doctor and aunt walk in row 7.
+	static void BuildHospital()
+	{
+		MapHost map = new MapHost("TileMap_8_2_generated", 8, 14);
+		csTileMap_8_2_Controller room = map.AddController<csTileMap_8_2_Controller>();
+		room.mText_1 = map.AddChild(map.mRoot, "Text1", true);
+		room.mEndText = map.AddChild(map.mRoot, "EndText", false);
+		room.mCameraTarget = map.AddChild(map.mRoot, "CameraTarget", true);
+		room.mAriDoctor_Candy = map.AddChild(map.mRoot, "Candy", false);
+		room.mWakeUpObject = map.AddChild(map.mRoot, "WakeUp", true);
+		room.mWakeUpObject.AddComponent<Animator>().AddEvent("UP", "EnableBlackCoverUnderUI", 1f);
+		room.mWakeUpObject.AddComponent<csAnimationFunction>().mTileController = room;
+		room.mStart_Doctor = map.Tile(5, 4);
+		room.mStart_Aunt = map.Tile(7, 7);
+		room.mAriStartPos = map.Tile(4, 5);
+		room.mTile_7_6_info = map.Info(0, 0);
+		room.mTile_7_5_info = map.Info(1, 0);
+		map.Register();
+		MapHost.RegisterWalker("AriDoctorBase");
+		MapHost.RegisterWalker("AriAuntBase");
+	}
+
+	[Fact]
+	public void BadEndingRunsItsCutSceneToTheEndAndReturnsToTheTitle()
+	{
+		mScene = SceneMainHost.Build();
+		BuildHospital();
+		Play("TileMap_8_2_generated", 4, 5, "DOWN");
+		Assert.False(mScene.mKeyPad.activeSelf);
+		for(int i = 0; i < 600 && !Map<csTileMap_8_2_Controller>().mEndText.activeSelf; i++)
+		{
+			Read(0.1f);
+		}
+		Assert.True(Map<csTileMap_8_2_Controller>().mEndText.activeSelf);
+		Assert.Equal(new[] { "text_8_4_1", "text_8_4_30" }, new[] { mShown[0], mShown[mShown.Count - 1] });
+		Assert.Single(mShown.FindAll(t => t == "text_8_4_15"));
+		Assert.Equal(new Vector2(6, 12), Player.mCurrentIndex);
+		Assert.False(Player.gameObject.activeSelf);
+		Run(3.1f);
+		Assert.Equal(0, Application.loadedLevel);
+	}
+
+	// ---- rules ----
+
+	[Fact]
+	public void SecondVisitRebuildsTheFirstMapFromTheSavedPrologue()
+	{
+		mScene = SceneMainHost.Build();
+		MapHost.BuildFirstMap();
+		Run(4f);
+		Assert.Equal("Y", Info.GetStringData("PROLOGUE"));
+
+		Host.Reset();
+		PlayerPrefs.FilePath = mPrefsPath;
+		mScene = SceneMainHost.Build();
+		MapHost.BuildFirstMap();
+		Run(4f);
+		Assert.Equal(new Vector2(5, 5), Player.mCurrentIndex);
+		Assert.True(Map<csTileMap_1_1_Controller>().mRedDisplay.activeSelf);
+		Assert.Equal(new[] { "defaultclose" }, Map<csTileMap_1_1_Controller>().mB1_EnterObject.Triggers.ToArray());
+		Press("UP");
+		Assert.Equal(new Vector2(5, 4), Player.mCurrentIndex);
+	}
+
+	[Fact]
+	public void ToysTakenAreGivenBackWhenTheRoomIsLeftBeforeItsEnd()
+	{
+		Flags("PROLOGUE", "STAGE_ONE_COMPLETION_DOOR_LOCK", "STARTANI_1_6");
+		mScene = SceneMainHost.Build();
+		BuildToyRoom();
+		Play("TileMap_1_6_generated", 1, 1, "UP");
+		Take();
+		Assert.Equal(1, Count("item_1_6_toy_1"));
+		Assert.False(Map<csTilemap_1_6_Controller>().mToyObj[0].activeSelf);
+
+		Press("LEFT");
+		Act();
+		Assert.Equal(0, Count("item_1_6_toy_1"));
+		Assert.Equal(string.Empty, Info.GetStringData("GETTOY_1"));
+		Assert.True(Map<csTilemap_1_6_Controller>().mToyObj[0].activeSelf);
+		Take();
+		Assert.Equal(1, Count("item_1_6_toy_1"));
+	}
+
+	// One event of type _event at (1, 0), faced by the player from (1, 1).
+	void PlayBeside(System.Type _event, params string[] _flags)
+	{
+		Flags(_flags);
+		mScene = SceneMainHost.Build();
+		MapHost map = new MapHost("TileMap_test_generated", 3, 2);
+		map.AddController<csEventTileMapBase>();
+		map.AddEvent<csItemHaveEvent>(1, 0);
+		map.Tile(1, 0).AddComponent(_event);
+		map.Register();
+		Play("TileMap_test_generated", 1, 1, "UP");
+	}
+
+	[Theory]
+	[InlineData(typeof(csEvent_1_1_cafe_door), "item_1_4_library_key")]
+	[InlineData(typeof(csEvent_1_1_cabinet), "item_1_5_mop_stick")]
+	[InlineData(typeof(csEvent_1_1_redbell), "item_1_1_cafe_password_key")]
+	[InlineData(typeof(csEvent_1_6_bookcase), "item_1_6_toy_1")]
+	[InlineData(typeof(csEvent_1_6_toyBox), "item_1_6_childrens_book")]
+	[InlineData(typeof(csEvent_3_10_GetItem), "item_3_10_bucket")]
+	public void ItemUsedOnTheWrongEventIsKeptAndNothingOpens(System.Type _event, string _item)
+	{
+		PlayBeside(_event);
+		Info.AddItemCount(_item, "1");
+		Use(_item);
+		Assert.Equal(1, Count(_item));
+		Assert.False(mScene.mPlayController.IsPopupOpen());
+		Assert.False(mScene.mCenterMessage.gameObject.activeSelf);
+	}
+
+	[Theory]
+	[InlineData(typeof(csEvent_1_7_cookie), "STAGEONESTART")]
+	[InlineData(typeof(csEvent_3_9_skull), "")]
+	[InlineData(typeof(csEvent_1_6_cleanKey), "USEDITEMPENGUINCOOKIE")]
+	[InlineData(typeof(csEvent_3_10_Bucket), "")]
+	public void ChoosingNothingLeavesTheEventAsItWas(System.Type _event, string _flag)
+	{
+		PlayBeside(_event, _flag);
+		Act();
+		Read(0.2f);
+		Assert.True(mScene.mActionPopup.gameObject.activeSelf);
+		Pick(1);
+		Run(0.5f);
+		Assert.False(mScene.mPlayController.IsPopupOpen());
+		Assert.False(mScene.mCenterMessage.gameObject.activeSelf);
+		Assert.Equal(string.Empty, Info.GetStringData("GETCOOKIE") + Info.GetStringData("GETCLEANKEY") + Info.GetStringData("GETBUCKET_3_10"));
+		Assert.True(mScene.mKeyPad.activeSelf);
 	}
 }

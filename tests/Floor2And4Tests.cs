@@ -69,11 +69,6 @@ public class Floor2And4Tests : HostTest
 		Assert.False(mHost.mCenterMessage.gameObject.activeSelf);
 	}
 
-	static GameObject Child(MapHost _map, GameObject _parent, string _name, bool _active)
-	{
-		return _map.AddChild(_parent, _name, _active);
-	}
-
 	// 2_8: the screen's movie ends with "HammerDrop" after 1 s.
 	static csTileMap_2_8_Controller Map28(MapHost _map)
 	{
@@ -81,9 +76,9 @@ public class Floor2And4Tests : HostTest
 		c.mScreenAnimator = _map.AddAnimator(_map.mRoot, "Screen");
 		c.mScreenAnimator.AddEvent("play", "HammerDrop", 1f);
 		c.mScreenAnimator.gameObject.AddComponent<csEvent_2_8_screen_anim>().mTileController = c;
-		c.mHammerObject = Child(_map, _map.Tile(2, 1), "Hammer", false);
-		c.mBloodTextObject1 = Child(_map, _map.mRoot, "Blood1", false);
-		c.mBloodTextObject2 = Child(_map, _map.mRoot, "Blood2", false);
+		c.mHammerObject = _map.AddChild(_map.Tile(2, 1), "Hammer", false);
+		c.mBloodTextObject1 = _map.AddChild(_map.mRoot, "Blood1", false);
+		c.mBloodTextObject2 = _map.AddChild(_map.mRoot, "Blood2", false);
 		return c;
 	}
 
@@ -140,7 +135,7 @@ public class Floor2And4Tests : HostTest
 		MapHost map = new MapHost("TileMap_2_9_generated", 3, 3);
 		csTileMap_2_9_Controller prefab = map.AddController<csTileMap_2_9_Controller>();
 		csEvent_2_8_video video = map.AddEvent<csEvent_2_8_video>(2, 1);
-		video.mLightObject = Child(map, map.Tile(2, 1), "Light", true);
+		video.mLightObject = map.AddChild(map.Tile(2, 1), "Light", true);
 		video.mTileController = prefab;
 		csTileMap_2_9_Controller c = Begin<csTileMap_2_9_Controller>(map, 1, 1);
 		Assert.False(AudioController.IsPlaying("sound_2_97_video"));
@@ -163,9 +158,9 @@ public class Floor2And4Tests : HostTest
 		MapHost.RegisterMonster("Monster_Fish_People_Base");
 		MapHost map = new MapHost("TileMap_2_6_generated", 3, 3);
 		csTileMap_2_6_Controller prefab = map.AddController<csTileMap_2_6_Controller>();
-		prefab.mDeskDraw1 = Child(map, map.mRoot, "Draw1", false);
-		prefab.mDeskDraw2 = Child(map, map.mRoot, "Draw2", false);
-		prefab.mSketchObject = Child(map, map.mRoot, "Sketch", false);
+		prefab.mDeskDraw1 = map.AddChild(map.mRoot, "Draw1", false);
+		prefab.mDeskDraw2 = map.AddChild(map.mRoot, "Draw2", false);
+		prefab.mSketchObject = map.AddChild(map.mRoot, "Sketch", false);
 		prefab.mMonsterBeginTile = map.Tile(0, 2);
 		int[,] skulls = { { 1, 0, 1 }, { 0, 1, 2 }, { 2, 1, 1 } };
 		List<csEvent_2_6_skull> list = new List<csEvent_2_6_skull>();
@@ -205,20 +200,20 @@ public class Floor2And4Tests : HostTest
 		map.AddController<csTileMap_2_9_Controller>();
 		csEvent_2_9_computer computer = map.AddEvent<csEvent_2_9_computer>(2, 1);
 		computer.mComputerAnimator = map.AddAnimator(map.Tile(2, 1), "Computer");
-		computer.mShowType1 = Child(map, map.Tile(2, 1), "Show1", false);
-		computer.mShowType2 = Child(map, map.Tile(2, 1), "Show2", false);
-		computer.mShowType3 = Child(map, map.Tile(2, 1), "Show3", false);
+		computer.mShowType1 = map.AddChild(map.Tile(2, 1), "Show1", false);
+		computer.mShowType2 = map.AddChild(map.Tile(2, 1), "Show2", false);
+		computer.mShowType3 = map.AddChild(map.Tile(2, 1), "Show3", false);
 		map.AddDoor(1, 2, "TileMap_2_1_generated", 1, 0, "DOWN");
 
 		MapHost hall = new MapHost("TileMap_2_1_generated", 3, 3);
 		csTileMap_2_1_Controller prefab = hall.AddController<csTileMap_2_1_Controller>();
-		prefab.mEyeObject1 = Child(hall, hall.mRoot, "Eye1", false);
-		prefab.mEyeObject2 = Child(hall, hall.mRoot, "Eye2", false);
-		prefab.mEyeObject3 = Child(hall, hall.mRoot, "Eye3", false);
-		prefab.mEyeObject4 = Child(hall, hall.mRoot, "Eye4", false);
+		prefab.mEyeObject1 = hall.AddChild(hall.mRoot, "Eye1", false);
+		prefab.mEyeObject2 = hall.AddChild(hall.mRoot, "Eye2", false);
+		prefab.mEyeObject3 = hall.AddChild(hall.mRoot, "Eye3", false);
+		prefab.mEyeObject4 = hall.AddChild(hall.mRoot, "Eye4", false);
 		prefab.mGhostEffectAnimator = hall.AddAnimator(hall.mRoot, "Ghost");
 		prefab.mDownDoor = hall.AddEvent<csItemHaveEvent>(0, 2);
-		prefab.mBloodObject = Child(hall, hall.mRoot, "Blood", false);
+		prefab.mBloodObject = hall.AddChild(hall.mRoot, "Blood", false);
 		csEventPassTile pass = hall.Tile(1, 1).AddComponent<csEventPassTile>();
 		pass.mTileController = prefab;
 		pass.mTileMessage = "PASS_1ST";
@@ -257,20 +252,22 @@ public class Floor2And4Tests : HostTest
 		csTileMap_4_Common common = Map4(_map);
 		csEvent_4_4_button b1 = _map.AddEvent<csEvent_4_4_button>(1, 0);
 		b1.mSubTileController = common;
-		b1.mButtonObject = Child(_map, _map.Tile(1, 0), "Button", true);
+		b1.mButtonObject = _map.AddChild(_map.Tile(1, 0), "Button", true);
 		csEvent_4_1_button b2 = _map.AddEvent<csEvent_4_1_button>(0, 1);
 		b2.mSubTileController = common;
-		b2.mButtonObject = Child(_map, _map.Tile(0, 1), "Button", true);
+		b2.mButtonObject = _map.AddChild(_map.Tile(0, 1), "Button", true);
 		csEvent_4_6_button b10 = _map.AddEvent<csEvent_4_6_button>(2, 1);
 		b10.mSubTileController = common;
-		b10.mButtonObject = Child(_map, _map.Tile(2, 1), "Button", true);
-		_map.AddEvent<csEvent_4_4_message>(1, 2);
+		b10.mButtonObject = _map.AddChild(_map.Tile(2, 1), "Button", true);
+		_map.AddEvent<csEvent_4_4_fishingrod>(0, 2);
+		_map.AddEvent<csEvent_4_7_message>(2, 2);
+		_map.AddEvent<csEvent_4_4_message>(1, 3);
 	}
 
 	[Fact]
 	public void ButtonsPressedInOrderStayPressedAndLetButtonTenWork()
 	{
-		MapHost map = new MapHost("TileMap_4_4_generated", 3, 3);
+		MapHost map = new MapHost("TileMap_4_4_generated", 3, 4);
 		ButtonMap(map);
 		csTileMap_4_Common common = Begin<csTileMap_4_Common>(map, 1, 1);
 
@@ -287,11 +284,15 @@ public class Floor2And4Tests : HostTest
 		Act("UP");
 		Assert.Equal("text_4_1_6", Close());
 		Assert.False(mHost.mActionPopup.gameObject.activeSelf);
+		mHost.Player.InputDirection("DOWN");
+		Run(0.6f);
+		AnswerNothing("LEFT");
+		AnswerNothing("RIGHT");
 		AnswerNothing("DOWN");
 
 		Host.Reset();
 		PlayerPrefs.FilePath = mPrefsPath;
-		map = new MapHost("TileMap_4_4_generated", 3, 3);
+		map = new MapHost("TileMap_4_4_generated", 3, 4);
 		ButtonMap(map);
 		Begin<csTileMap_4_Common>(map, 1, 1);
 		Assert.False(Button<csEvent_4_4_button>().mButtonObject.activeSelf);
@@ -307,7 +308,7 @@ public class Floor2And4Tests : HostTest
 	[Fact]
 	public void OutOfOrderPushIsRefusedAndItsRetryToldApart()
 	{
-		MapHost map = new MapHost("TileMap_4_4_generated", 3, 3);
+		MapHost map = new MapHost("TileMap_4_4_generated", 3, 4);
 		ButtonMap(map);
 		Begin<csTileMap_4_Common>(map, 1, 1);
 
@@ -390,14 +391,14 @@ public class Floor2And4Tests : HostTest
 		{
 			prefab.mIceAnimator.AddEvent("drop_" + i, "AnimDoneType" + i, 1f);
 		}
-		prefab.mBrokenIceObject1 = Child(map, map.mRoot, "Ice1", false);
-		prefab.mBrokenIceObject2 = Child(map, map.mRoot, "Ice2", false);
-		prefab.mBrokenIceObject3 = Child(map, map.mRoot, "Ice3", false);
+		prefab.mBrokenIceObject1 = map.AddChild(map.mRoot, "Ice1", false);
+		prefab.mBrokenIceObject2 = map.AddChild(map.mRoot, "Ice2", false);
+		prefab.mBrokenIceObject3 = map.AddChild(map.mRoot, "Ice3", false);
 		csEvent_4_3_button button = map.AddEvent<csEvent_4_3_button>(2, 1);
 		button.mTileController = prefab;
 		button.mSubTileController = common;
 		button.mButtonIndex = 3;
-		button.mButtonObject = Child(map, map.Tile(2, 1), "Button", true);
+		button.mButtonObject = map.AddChild(map.Tile(2, 1), "Button", true);
 		map.AddEvent<csEvent_4_3_message>(1, 0);
 		csTileMap_4_3_Controller c = Begin<csTileMap_4_3_Controller>(map, 1, 1);
 
@@ -406,8 +407,9 @@ public class Floor2And4Tests : HostTest
 		Assert.True(c.mBrokenIceObject1.activeSelf);
 		Assert.False(c.mBrokenIceObject2.activeSelf);
 
-		mHost.mInfoController.SetStringData("Event_4_Button_Pressed_1", "Y");
-		mHost.mInfoController.SetStringData("Event_4_Button_Pressed_2", "Y");
+		csTileMap_4_Common live = c.GetComponent<csTileMap_4_Common>();
+		live.TryToButtonIndex(1);
+		live.TryToButtonIndex(2);
 		Assert.Equal("text_4_1_5", Push("RIGHT"));
 		Run(1.1f);
 		Assert.True(c.mBrokenIceObject2.activeSelf);
@@ -423,10 +425,10 @@ public class Floor2And4Tests : HostTest
 		csTileMap_4_5_Controller prefab = map.AddController<csTileMap_4_5_Controller>();
 		csEvent_4_5_item_fish fish = map.AddEvent<csEvent_4_5_item_fish>(0, 1);
 		fish.mTileController = prefab;
-		prefab.mHerringObject = Child(map, map.Tile(0, 1), "Herring", true);
+		prefab.mHerringObject = map.AddChild(map.Tile(0, 1), "Herring", true);
 		csEvent_4_5_item_knife knife = map.AddEvent<csEvent_4_5_item_knife>(2, 1);
 		knife.mTileController = prefab;
-		prefab.mKnifeObject = Child(map, map.Tile(2, 1), "Knife", true);
+		prefab.mKnifeObject = map.AddChild(map.Tile(2, 1), "Knife", true);
 		map.AddEvent<csEvent_4_5_line>(1, 0).mTileController = prefab;
 		csEvent_4_5_message_1 message = map.AddEvent<csEvent_4_5_message_1>(0, 2);
 		message.mFirstMessage = "text_4_5_1";
@@ -466,7 +468,7 @@ public class Floor2And4Tests : HostTest
 	{
 		MapHost map = new MapHost("TileMap_4_11_generated", 3, 3);
 		csTileMap_4_11_Controller prefab = map.AddController<csTileMap_4_11_Controller>();
-		prefab.mCrabObject = Child(map, map.mRoot, "Crabs", true);
+		prefab.mCrabObject = map.AddChild(map.mRoot, "Crabs", true);
 		map.Block(1, 2);
 		prefab.mTileContainer.Add(map.Info(1, 2));
 		map.AddEvent<csEvent_4_11_crabhall>(2, 1).mTileController = prefab;
