@@ -59,6 +59,8 @@ public class csCenterMessageController : MonoBehaviour
 		else
 		{
 			this.gameObject.SetActive( false );
+			// The keypad comes back with the last text; a cut-scene hides it again in its callback.
+			GameObject.Find( "PlayGameController" ).GetComponent<csPlayGameController>().ShowKeyPad();
 		}
 		
 		if( _re )

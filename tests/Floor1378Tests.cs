@@ -25,7 +25,8 @@ public class Floor1378Tests : HostTest
 	{
 		foreach(string key in _keys)
 		{
-			csPlayerSecure.GetInstance().SetString(key, "Y");
+			if(key != string.Empty)
+				csPlayerSecure.GetInstance().SetString(key, "Y");
 		}
 	}
 
@@ -281,12 +282,16 @@ public class Floor1378Tests : HostTest
 	[Fact]
 	public void RedBellBrokenByTheMopEndsStageOneOnTheFirstMap()
 	{
+		// As the prologue's end in 1_7 leaves it: back on the first map, the keypad hidden.
 		Flags("PROLOGUE", "PROLOGUECOMPLETION");
 		mScene = SceneMainHost.Build();
 		MapHost.BuildFirstMap();
+		mScene.mKeyPad.SetActive(false);
 		Run(0.1f);
 		Assert.True(AudioController.IsPlaying("sound_1_08_nuke_alert_tone"));
 		Assert.True(Map<csTileMap_1_1_Controller>().mBellRed.activeSelf);
+		Run(2f);
+		Assert.True(mScene.mKeyPad.activeSelf);
 
 		Press("DOWN", "DOWN", "LEFT", "LEFT", "LEFT");
 		Take();
