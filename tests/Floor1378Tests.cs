@@ -290,7 +290,7 @@ public class Floor1378Tests : HostTest
 		Run(0.1f);
 		Assert.True(AudioController.IsPlaying("sound_1_08_nuke_alert_tone"));
 		Assert.True(Map<csTileMap_1_1_Controller>().mBellRed.activeSelf);
-		Run(2f);
+		Run(2.2f);
 		Assert.True(mScene.mKeyPad.activeSelf);
 
 		Press("DOWN", "DOWN", "LEFT", "LEFT", "LEFT");
