@@ -196,10 +196,13 @@ public class HostPartsTests : HostTest
 		receiver.mListener = recorder;
 		receiver.mTag = "DOOR_OPENED";
 		animator.AddEvent("open", "AnimationEventType", 0.2f);
+		actor.AddComponent<csAnimationSound>().mSoundName = "sound_door";
+		animator.AddEvent("open", "SoundPlay", 0.2f);
 		Run(0.2f);
 		animator.SetTrigger("open");
 		Run(0.3f);
 		Assert.Equal(new[] { "DispatchAnimationEvent", "DOOR_OPENED" }, recorder.mTags);
+		Assert.True(AudioController.IsPlaying("sound_door"));
 
 		GameObject bubble = new GameObject("Bubble");
 		csEmotionDestroy.DestroyObject(bubble, 1f);
