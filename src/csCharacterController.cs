@@ -253,6 +253,8 @@ public class csCharacterController : MonoBehaviour {
 		mPlayController.mCurrentPlayerInfoDic = currentPlayerInfoDic;
 		mPlayController.mIsLoadMode = "currentload";
 		mPlayController.CurrentLoadMap();
+		// A death effect may have shrunk the player: the prefab's size comes back.
+		transform.localScale = (Resources.Load("PlayerCharacter") as GameObject).transform.localScale;
 
 		// Control and the keypad come back on the entry tile.
 		mIsEnable = true;

@@ -67,6 +67,9 @@ public class csEvent_3_6_quiz : csEventObjectBase {
                 mResultList.Add(value2);
                 mContainer.RemoveAt(index);
             }
+            // A new round keeps no answer from an earlier one, so the first "QuizStart" (no
+            // RESULT, answer "") passes and asks the first question.
+            mInfoController.SetStringData("Correct", string.Empty);
             mPlayController.ShowMessagePopup(LO.String("text_3_6_4"), this, "QuizStart");
         } else if(_tag == "QuizStart") {
             bool result = true;
@@ -77,7 +80,7 @@ public class csEvent_3_6_quiz : csEventObjectBase {
             }
 
             // The answer is compared with the "Correct" index that QuizList stored for the
-            // question just asked; a mismatch leads to "CharDie".
+            // question just asked, empty before the first; a mismatch leads to "CharDie".
             string value = mInfoController.GetStringData("Correct");
             if(answer == value) {
                 result = true;

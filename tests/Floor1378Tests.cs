@@ -338,26 +338,7 @@ public class Floor1378Tests : HostTest
 	}
 
 	[Fact]
-	public void QuizAnsweredRightThreeTimesGivesTheScrewdriver()
-	{
-		mScene = SceneMainHost.Build();
-		BuildQuizRoom();
-		Play("TileMap_3_6_generated", 1, 1, "UP");
-		Act();
-		Answer(true);
-		Answer(true);
-		Answer(true);
-		Read(0.5f);
-		Pick(0);
-		Read(0.5f);
-		Assert.Equal(1, Count("item_3_6_screwdriver"));
-		Assert.Equal("Y", Info.GetStringData("Map_3_6_Quiz"));
-		Assert.True(mScene.mPlayController.mMapContainer.GetComponentInChildren<csEvent_3_6_quiz>().mCloseEyeObject.activeSelf);
-		Assert.True(Player.mIsEnable);
-	}
-
-	[Fact]
-	public void QuizAnsweredWrongKillsAndTheRoomStartsAgain()
+	public void QuizAnsweredWrongKillsThenANewRoundAnsweredRightGivesTheScrewdriver()
 	{
 		mScene = SceneMainHost.Build();
 		BuildQuizRoom();
@@ -374,6 +355,19 @@ public class Floor1378Tests : HostTest
 		Assert.True(Player.mIsEnable);
 		Assert.Equal(new Vector2(1, 1), Player.mCurrentIndex);
 		Assert.Equal(0, Count("item_3_6_screwdriver"));
+
+		// The retry asks its questions afresh and can be won.
+		Act();
+		Answer(true);
+		Answer(true);
+		Answer(true);
+		Read(0.5f);
+		Pick(0);
+		Read(0.5f);
+		Assert.Equal(1, Count("item_3_6_screwdriver"));
+		Assert.Equal("Y", Info.GetStringData("Map_3_6_Quiz"));
+		Assert.True(mScene.mPlayController.mMapContainer.GetComponentInChildren<csEvent_3_6_quiz>().mCloseEyeObject.activeSelf);
+		Assert.True(Player.mIsEnable);
 	}
 
 	// 3_10: the bucket (0, 0), the landing net (1, 0), the water (2, 0), the web key (3, 0).

@@ -464,7 +464,7 @@ public class Floor2And4Tests : HostTest
 	}
 
 	[Fact]
-	public void CrabHallIsClearedAndTheMapRefreshedBehindTheBlackCover()
+	public void DeathHallRestartsAFullSizePlayerThenTheCrabHallIsClearedBehindTheBlackCover()
 	{
 		MapHost map = new MapHost("TileMap_4_11_generated", 3, 3);
 		csTileMap_4_11_Controller prefab = map.AddController<csTileMap_4_11_Controller>();
@@ -473,11 +473,21 @@ public class Floor2And4Tests : HostTest
 		prefab.mTileContainer.Add(map.Info(1, 2));
 		map.AddEvent<csEvent_4_11_crabhall>(2, 1).mTileController = prefab;
 		map.AddEvent<csEvent_4_11_deathHall>(0, 1);
-		csTileMap_4_11_Controller c = Begin<csTileMap_4_11_Controller>(map, 1, 1);
-		Assert.True(c.mCrabObject.activeSelf);
+		Begin<csTileMap_4_11_Controller>(map, 1, 1);
 
 		AnswerNothing("LEFT");
 		Assert.True(mHost.Player.mIsEnable);
+		Act("LEFT");
+		Close();
+		mHost.PickChoice(0);
+		Run(1f);
+		Assert.True(mHost.Player.transform.localScale.x < 0.1f);
+		Run(0.6f);
+		Assert.Equal(new Vector2(1, 1), mHost.Player.mCurrentIndex);
+		Assert.Equal(Vector3.one, mHost.Player.transform.localScale);
+
+		csTileMap_4_11_Controller c = mHost.mPlayController.mMapContainer.GetComponent<csTileMap_4_11_Controller>();
+		Assert.True(c.mCrabObject.activeSelf);
 
 		Use("RIGHT", "item_4_9_red_crab");
 		Assert.Equal("Y", Info.GetStringData("Event_4_11_Crab_Crear"));
