@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Switch for button index 10 by default. It reacts only once button 9 is pressed, and a success
-/// sets the bear pass flag.
+/// sets the following-bear danger flag.
 /// </summary>
 public class csEvent_4_6_button : csEventObjectBase
 {
@@ -68,7 +68,7 @@ public class csEvent_4_6_button : csEventObjectBase
 
                 if (mSubTileController.IsButtonFirstPressed(mButtonIndex))
                 {
-                    // The first-press check comes before the attempt. The pass flag is written on
+                    // The first-press check comes before the attempt. The danger flag is written on
                     // every success, whether or not it is already set, and failures play no sound
                     // here.
                     if (mSubTileController.TryToButtonIndex(mButtonIndex))
@@ -77,7 +77,7 @@ public class csEvent_4_6_button : csEventObjectBase
                         mPlayController.ShowMessagePopup(
                             LO.String("text_4_6_3"), this, "EVENT_1");
 
-                        mInfoController.SetStringData("Event_DangerMode_Floor_Follow_Bear_PASSMODE", "Y");
+                        mInfoController.SetStringData("Event_DangerMode_Floor_Follow_Bear", "Y");
                     }
                     else
                     {
@@ -93,7 +93,7 @@ public class csEvent_4_6_button : csEventObjectBase
                         mPlayController.ShowMessagePopup(
                             LO.String("text_4_6_3"), this, "EVENT_1");
 
-                        mInfoController.SetStringData("Event_DangerMode_Floor_Follow_Bear_PASSMODE", "Y");
+                        mInfoController.SetStringData("Event_DangerMode_Floor_Follow_Bear", "Y");
                     }
                     else
                     {

@@ -46,12 +46,13 @@ public class csTileMap_4_4_Controller : csEventTileMapBase
 				// is already set, so repeated settings passes spawn at most one bear.
 				Invoke("CreatMonsterBear", 1.5f);
 			}
+			// In danger mode the following bear comes from the entry tile, as late as the bear above.
+			Invoke("TryCreateMonsterBear", 1.5f);
 
 			string createBearMode2 = mInfoController.GetStringData ("Event_4_5_CreateMonster_Mode");
 			string createBearMode3 = mInfoController.GetStringData ("Event_DangerMode_Floor_Follow_Bear");
 
-			// Danger music plays when either flag is "Y", so it also covers the follow-bear mode
-			// that CreatMonsterBear does not handle here.
+			// Danger music plays when either flag is "Y": the button-4 bear or the following bear.
 			if (createBearMode2 == "Y" || createBearMode3 == "Y")
 			{
 				csBGMManager.GetInstance ().PlayBGM ("BGM_monster");

@@ -48,8 +48,9 @@ public class csTileMap_4_Common : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Spawns the following bear in danger mode on tile (_x, _y) of this map, or on the player's
-	/// entry tile for (-1, -1); null when danger mode is off.
+	/// Spawns the following bear in danger mode (set by button ten) on tile (_x, _y) of this map, or
+	/// on the player's entry tile for (-1, -1); null when danger mode is off. 4_4 calls it once its
+	/// map is set up.
 	/// </summary>
 	public GameObject TryCreateReverseMapInfo(int _x, int _y)
 	{

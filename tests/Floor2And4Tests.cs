@@ -280,7 +280,7 @@ public class Floor2And4Tests : HostTest
 			Assert.True(common.TryToButtonIndex(i));
 		}
 		Assert.Equal("text_4_6_3", Push("RIGHT"));
-		Assert.Equal("Y", Info.GetStringData("Event_DangerMode_Floor_Follow_Bear_PASSMODE"));
+		Assert.Equal("Y", Info.GetStringData("Event_DangerMode_Floor_Follow_Bear"));
 		Act("UP");
 		Assert.Equal("text_4_1_6", Close());
 		Assert.False(mHost.mActionPopup.gameObject.activeSelf);
@@ -339,18 +339,61 @@ public class Floor2And4Tests : HostTest
 	}
 
 	[Fact]
-	public void FollowingBearComesOnlyInDangerModeOnTheEntryTile()
+	public void ButtonTenBringsTheFollowingBearTo44AndShowsTheB4KeyThatOpensThe47Door()
 	{
 		MapHost.RegisterMonster("Monster_Bear_Base");
-		MapHost map = new MapHost("TileMap_4_4_generated", 3, 3);
-		Map4(map);
-		csTileMap_4_Common common = Begin<csTileMap_4_Common>(map, 1, 1);
+		for (int i = 1; i <= 9; i++)
+		{
+			csPlayerSecure.GetInstance().SetString("Event_4_Button_Pressed_" + i, "Y");
+		}
+		MapHost hall = new MapHost("TileMap_4_4_generated", 3, 3);
+		csTileMap_4_4_Controller prefab = hall.AddController<csTileMap_4_4_Controller>();
+		Map4(hall);
+		prefab.mBloodObject1 = hall.AddChild(hall.mRoot, "Blood1", false);
+		prefab.mBloodObject2 = hall.AddChild(hall.mRoot, "Blood2", false);
+		prefab.mAnimalObject1 = hall.AddChild(hall.mRoot, "Animal1", true);
+		hall.AddDoor(1, 2, "TileMap_4_9_generated", 1, 1, "UP");
+		hall.Register();
+		// 4_9 holds the key and, beside it here, the 4_7 door.
+		MapHost room = new MapHost("TileMap_4_9_generated", 3, 3);
+		room.AddController<csEventTileMapBase>();
+		room.AddEvent<csEvent_4_9_key>(1, 0).mKeyObject = room.AddChild(room.Tile(1, 0), "Key", false);
+		csItemHaveEvent door = room.AddDoor(2, 1, "TileMap_4_8_generated", 0, 0, "DOWN");
+		door.gameObject.AddComponent<csEvent_4_7_door>();
+		room.Register();
+		MapHost map = new MapHost("TileMap_4_6_generated", 3, 3);
+		csEvent_4_6_button b10 = map.AddEvent<csEvent_4_6_button>(2, 1);
+		b10.mSubTileController = Map4(map);
+		b10.mButtonObject = map.AddChild(map.Tile(2, 1), "Button", true);
+		map.AddDoor(1, 2, "TileMap_4_4_generated", 1, 1, "DOWN");
+		Begin<csEventTileMapBase>(map, 1, 1);
 
-		Assert.Null(common.TryCreateReverseMapInfo(-1, -1));
-		Info.SetStringData("Event_DangerMode_Floor_Follow_Bear", "Y");
-		GameObject bear = common.TryCreateReverseMapInfo(-1, -1);
-		Assert.Equal(MapHost.TilePosition(1, 1), bear.transform.position);
-		Assert.Same(mHost.mPlayController.mPlayerObject, bear.GetComponent<csMonsterDirection>().mPlayerObject);
+		Assert.Equal("text_4_6_3", Push("RIGHT"));
+		Act("DOWN");
+		Run(0.1f);
+		csTileMap_4_4_Controller c = mHost.mPlayController.mMapContainer.GetComponent<csTileMap_4_4_Controller>();
+		Assert.True(c.mBloodObject2.activeSelf);
+		Close();
+		Run(1.45f);
+		Assert.Equal(MapHost.TilePosition(1, 1), c.mMonster.transform.position);
+		Run(0.1f);
+		Assert.False(mHost.Player.mIsEnable);
+		Run(0.2f);
+		Assert.True(mHost.Player.mIsEnable);
+
+		Act("DOWN");
+		Run(0.1f);
+		csEvent_4_9_key key = mHost.mPlayController.mMapContainer.GetComponentInChildren<csEvent_4_9_key>();
+		Assert.True(key.mKeyObject.activeSelf);
+		Act("UP");
+		Assert.Equal("text_4_9_11", Close());
+		mHost.PickChoice(0);
+		Assert.Equal("1", Info.ItemCount("item_4_9_B4_key"));
+		Assert.False(key.mKeyObject.activeSelf);
+		mHost.Player.InputDirection("RIGHT");
+		Assert.Equal("LOCK", mHost.mPlayController.mMapContainer.GetComponentInChildren<csItemHaveEvent>().mEventState);
+		mHost.Player.InputUseItem("item_4_9_B4_key");
+		Assert.Equal("UNLOCK", mHost.mPlayController.mMapContainer.GetComponentInChildren<csItemHaveEvent>().mEventState);
 	}
 
 	[Fact]
