@@ -7,7 +7,7 @@ using UnityEngine;
 /// The start: builds SceneMain and the first map, lets the game start (a new game plays the
 /// prologue walk), then plays the presses read from standard input, one a line, and prints what
 /// the game shows and keeps. Progress is kept in the PlayerPrefs file, so a second run goes on.
-///   up | down | left | right     walk or turn
+///   up | down | left | right [N] walk (N tiles, the key held) or turn
 ///   action                       act on the faced tile
 ///   use ITEM                     use an item on the faced tile
 ///   N                            pick choice N (0, 1, 2) of the choice popup
@@ -59,7 +59,7 @@ public static class Program
 		string word = words[0].ToLowerInvariant();
 		if(word == "up" || word == "down" || word == "left" || word == "right")
 		{
-			mHost.Player.InputDirection(word.ToUpperInvariant());
+			mHost.HoldDirection(word.ToUpperInvariant(), words.Length > 1 ? int.Parse(words[1]) : 1, () => Run(Step));
 			Run(1f);
 		}
 		else if(word == "action")

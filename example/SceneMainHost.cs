@@ -199,4 +199,26 @@ public class SceneMainHost
 			mNumberButtons[c - '0'].ButtonAction();
 		}
 	}
+
+	/// <summary>
+	/// The player holds _direction until _tiles tiles are walked, then lets go; _frame runs one
+	/// frame. The key goes up once the last tile's step has begun, or when the walk has stopped or
+	/// the player died.
+	/// </summary>
+	public void HoldDirection(string _direction, int _tiles, System.Action _frame)
+	{
+		Vector2 index = Player.mCurrentIndex;
+		int walked = 1;
+		Player.InputDirection(_direction);
+		while(walked < _tiles && Player.mInputString != "Default" && Player.mIsEnable)
+		{
+			_frame();
+			if(Player.mCurrentIndex != index)
+			{
+				index = Player.mCurrentIndex;
+				walked++;
+			}
+		}
+		Player.InputRelease();
+	}
 }

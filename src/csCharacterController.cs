@@ -2,10 +2,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The player on mPlayerObject. The keypad calls InputDirection / InputAction / InputUseItem: one
-/// press moves one tile (gliding at mSpeed) onto a walkable neighbour, acts on the faced tile or uses
-/// an item on it. Facing is kept in mCharacterDirection; mCurrCharDirection and mInputString are
-/// "Default" when no key is held.
+/// The player on mPlayerObject. The keypad calls InputDirection / InputRelease / InputAction /
+/// InputUseItem: a held direction moves tile by tile (gliding at mSpeed) onto walkable neighbours,
+/// one tile for a key let go at once; the others act on the faced tile or use an item on it. Facing
+/// is kept in mCharacterDirection; mCurrCharDirection and mInputString are "Default" when no key is
+/// held.
 /// </summary>
 public class csCharacterController : MonoBehaviour {
 
@@ -53,21 +54,32 @@ public class csCharacterController : MonoBehaviour {
 		transform.position = Vector2.MoveTowards(transform.position, target, Time.deltaTime * mSpeed);
 		if(transform.position.x == target.x && transform.position.y == target.y)
 		{
-			// Arrived: the tile is the player's now, the key is let go, the tile hears PASSTILE.
+			// Arrived: the tile is the player's now and hears PASSTILE; with the key let go the
+			// player stands idle there.
 			GameObject tile = mMoveTile;
 			csTileInfo tileInfo = tile.GetComponent<csTileInfo>();
 			mMoveTile = null;
 			mIsPlayerMove = 0;
 			mCurrentPlayerTile = tile;
 			mCurrentIndex = new Vector2(tileInfo.mTileIndexX, tileInfo.mTileIndexY);
-			mInputString = "Default";
-			mCurrCharDirection = "Default";
-			SetAnimState(mCharacterDirection + "_idle");
+			bool held = mInputString != "Default";
+			if(!held)
+			{
+				SetAnimState(mCharacterDirection + "_idle");
+			}
 
 			csEventReceiver receiver = tile.GetComponent<csEventReceiver>();
 			if(receiver != null)
 			{
 				receiver.Listener("PASSTILE", null);
+			}
+
+			// A held key walks straight on; blocked, or with input no longer taken here, the
+			// player stops idle.
+			if(held && !(IsInputEnable() && Walk(mInputString)))
+			{
+				InputRelease();
+				SetAnimState(mCharacterDirection + "_idle");
 			}
 		}
 	}
@@ -81,8 +93,9 @@ public class csCharacterController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// "UP"/"DOWN"/"LEFT"/"RIGHT": turn that way and walk one tile if the neighbour is walkable; an
-	/// object standing there is pushed one tile further first, or the way is blocked.
+	/// "UP"/"DOWN"/"LEFT"/"RIGHT" pressed and held: turn that way and walk if the neighbour is
+	/// walkable, on from tile to tile until InputRelease; an object standing there is pushed one
+	/// tile further first, or the way is blocked.
 	/// </summary>
 	public void InputDirection(string _direction)
 	{
@@ -90,13 +103,27 @@ public class csCharacterController : MonoBehaviour {
 		{
 			return;
 		}
+		Walk(_direction);
+	}
 
+	/// <summary>
+	/// The key is let go: a walk in progress ends on the tile it reaches.
+	/// </summary>
+	public void InputRelease()
+	{
+		mInputString = "Default";
+		mCurrCharDirection = "Default";
+	}
+
+	// Turns to _direction and starts the one-tile move there; false when the way is blocked.
+	private bool Walk(string _direction)
+	{
 		mCharacterDirection = _direction;
 		GameObject nextTile = GetTileForCurrentDirection();
 		if(nextTile == null || !nextTile.GetComponent<csTileInfo>().mEnableMove)
 		{
 			SetAnimState(_direction + "_idle");
-			return;
+			return false;
 		}
 
 		csTileInfo nextInfo = nextTile.GetComponent<csTileInfo>();
@@ -107,7 +134,7 @@ public class csCharacterController : MonoBehaviour {
 			if(!nextInfo.mFriendTiles.ContainsKey(_direction) || !moveItem.TryToMovePushPosition(_direction))
 			{
 				SetAnimState(_direction + "_idle");
-				return;
+				return false;
 			}
 		}
 
@@ -115,6 +142,7 @@ public class csCharacterController : MonoBehaviour {
 		mCurrCharDirection = _direction;
 		mMoveTile = nextTile;
 		SetAnimState(_direction);
+		return true;
 	}
 
 	/// <summary>

@@ -45,6 +45,7 @@ public class Floor1378Tests : HostTest
 		foreach(string direction in _directions)
 		{
 			Player.InputDirection(direction);
+			Player.InputRelease();
 			Run(0.6f);
 		}
 	}

@@ -231,6 +231,7 @@ public class Floor2And4Tests : HostTest
 		csTileMap_2_1_Controller c = mHost.mPlayController.mMapContainer.GetComponent<csTileMap_2_1_Controller>();
 		Assert.Equal("UNLOCK", c.mDownDoor.mEventState);
 		mHost.Player.InputDirection("DOWN");
+		mHost.Player.InputRelease();
 		Run(0.55f);
 		Assert.True(c.mEyeObject1.activeSelf);
 		Run(0.5f);
@@ -285,6 +286,7 @@ public class Floor2And4Tests : HostTest
 		Assert.Equal("text_4_1_6", Close());
 		Assert.False(mHost.mActionPopup.gameObject.activeSelf);
 		mHost.Player.InputDirection("DOWN");
+		mHost.Player.InputRelease();
 		Run(0.6f);
 		AnswerNothing("LEFT");
 		AnswerNothing("RIGHT");
@@ -418,6 +420,7 @@ public class Floor2And4Tests : HostTest
 		Assert.Equal("Y", Info.GetStringData("Event_4_2_Monster_Bear_Moved"));
 		Assert.False(c.mBearAnimator.gameObject.activeSelf);
 		mHost.Player.InputDirection("RIGHT");
+		mHost.Player.InputRelease();
 		Run(0.6f);
 		Assert.Equal(new Vector2(2, 1), mHost.Player.mCurrentIndex);
 	}
@@ -499,6 +502,7 @@ public class Floor2And4Tests : HostTest
 		Assert.Equal("0", Info.ItemCount("item_4_5_sashimi_Knife"));
 
 		mHost.Player.InputDirection("DOWN");
+		mHost.Player.InputRelease();
 		Run(0.6f);
 		AnswerNothing("LEFT");
 		Act("RIGHT");

@@ -37,7 +37,7 @@ public class Floor5And6Tests : HostTest
 	Vector2 Index { get { return Player.mCurrentIndex; } }
 	bool Died { get { return Player.mPlayerAnimator.Triggers.Contains("Default"); } }
 
-	void Walk(string _dir) { Player.InputDirection(_dir); Run(0.6f); }
+	void Walk(string _dir) { Player.InputDirection(_dir); Player.InputRelease(); Run(0.6f); }
 	void Act(string _dir) { Player.InputDirection(_dir); Player.InputAction(); }
 	void Close() { mHost.mMessagePopup.MessageButtonAction(); }
 	// Message, then the choice popup: _pick.
@@ -180,7 +180,7 @@ public class Floor5And6Tests : HostTest
 	}
 
 	[Fact]
-	public void EyeKillsAMoveOfTwoTilesAtOnceButNotTwoStepsUp()
+	public void EyeKillsARunOfTwoTilesButNotTwoStepsUp()
 	{
 		BuildMap5_1();
 		Play("TileMap_5_1_generated", 2, 4, "UP");
@@ -195,9 +195,9 @@ public class Floor5And6Tests : HostTest
 		Answer(1);
 		Assert.False(MessageOpen);
 
-		// A forced walk of two tiles lands two tiles from the last idle spot.
-		Player.GetComponent<csCharacterNav>().MoveAndShowDirection(new Vector2(4, 2), "RIGHT");
-		Run(2.2f);
+		// A key held for two tiles lands two tiles from the last idle spot.
+		mHost.HoldDirection("RIGHT", 2, () => Run(0.05f));
+		Run(1f);
 		Assert.Contains("sound_5_83_dragon_scream", AudioController.Played);
 		Assert.False(mHost.mKeyPad.activeSelf);
 		Run(6f);

@@ -42,6 +42,7 @@ public class WalkTests : HostTest
 		foreach(string direction in _directions)
 		{
 			Player.InputDirection(direction);
+			Player.InputRelease();
 			Run(0.6f);
 		}
 	}
@@ -72,7 +73,7 @@ public class WalkTests : HostTest
 	}
 
 	[Fact]
-	public void KeyPressMovesOneTileBlockedStopsBoxIsPushedCameraFollows()
+	public void KeyPressMovesOneTileHeldKeyWalksOnBlockedStopsBoxIsPushedCameraFollows()
 	{
 		StartGame();
 		Press("UP");
@@ -83,6 +84,17 @@ public class WalkTests : HostTest
 		Assert.Equal("UP_idle", Player.mCurrentCharState);
 		Run(1f);
 		Assert.True(Vector2.Distance(mScene.mCamera.transform.position, Player.transform.position) < 0.1f);
+
+		// A key held for three tiles walks three and stops idle; a wall ends a held walk.
+		mScene.HoldDirection("DOWN", 3, () => Run(0.05f));
+		Run(1f);
+		Assert.Equal(new Vector2(5, 7), Player.mCurrentIndex);
+		Assert.Equal("DOWN_idle", Player.mCurrentCharState);
+		Player.InputDirection("UP");
+		Run(3f);
+		Assert.Equal(new Vector2(5, 4), Player.mCurrentIndex);
+		Assert.Equal("UP_idle", Player.mCurrentCharState);
+		Assert.Equal("Default", Player.mInputString);
 
 		Press("DOWN", "DOWN", "LEFT");
 		GameObject box = MapTile(3, 6).mHaveMoveItem;
