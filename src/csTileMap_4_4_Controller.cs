@@ -40,14 +40,15 @@ public class csTileMap_4_4_Controller : csEventTileMapBase
 		{
 			string createBearMode = mInfoController.GetStringData ("Event_4_5_CreateMonster_Mode");
 
+			// In danger mode the following bear comes first, from the entry tile; the button-4 bear
+			// below, due at the same time, then stays away.
+			Invoke("TryCreateMonsterBear", 1.5f);
 			if (createBearMode == "Y")
 			{
 				// The 1.5 second delay is in seconds; CreatMonsterBear returns early when mMonster
 				// is already set, so repeated settings passes spawn at most one bear.
 				Invoke("CreatMonsterBear", 1.5f);
 			}
-			// In danger mode the following bear comes from the entry tile, as late as the bear above.
-			Invoke("TryCreateMonsterBear", 1.5f);
 
 			string createBearMode2 = mInfoController.GetStringData ("Event_4_5_CreateMonster_Mode");
 			string createBearMode3 = mInfoController.GetStringData ("Event_DangerMode_Floor_Follow_Bear");

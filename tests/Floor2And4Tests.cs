@@ -348,6 +348,8 @@ public class Floor2And4Tests : HostTest
 		{
 			csPlayerSecure.GetInstance().SetString("Event_4_Button_Pressed_" + i, "Y");
 		}
+		// Button four leaves the 4_5 bear mode set.
+		csPlayerSecure.GetInstance().SetString("Event_4_5_CreateMonster_Mode", "Y");
 		MapHost hall = new MapHost("TileMap_4_4_generated", 3, 3);
 		csTileMap_4_4_Controller prefab = hall.AddController<csTileMap_4_4_Controller>();
 		Map4(hall);
@@ -378,6 +380,15 @@ public class Floor2And4Tests : HostTest
 		Close();
 		Run(1.45f);
 		Assert.Equal(MapHost.TilePosition(1, 1), c.mMonster.transform.position);
+		// One bear stands in the map: the following one.
+		Transform container = mHost.mPlayController.mMapContainer.transform;
+		List<GameObject> bears = new List<GameObject>();
+		for (int i = 0; i < container.childCount; i++)
+		{
+			if (container.GetChild(i).GetComponent<csMonsterNav>() != null)
+				bears.Add(container.GetChild(i).gameObject);
+		}
+		Assert.Same(c.mMonster, Assert.Single(bears));
 		Run(0.1f);
 		Assert.False(mHost.Player.mIsEnable);
 		Run(0.2f);
