@@ -22,7 +22,8 @@ public class csEvent_6_LockDoor : csEventObjectBase
         if( _tag == "ITEMUSE")
         {
             string usedItem = _info [ "ITEM"];
-            // Key 2 counts as key 1, so either copy opens a door set to key 1.
+            // Key 2 counts as key 1, so either copy opens a door set to key 1; the copy used is
+            // the one taken.
             if( usedItem == "item_6_11_unconsciousness_key_2" ) 
             {
                 usedItem= "item_6_11_unconsciousness_key_1"; 
@@ -30,7 +31,7 @@ public class csEvent_6_LockDoor : csEventObjectBase
             if( usedItem.Equals( mItemKey ))
             {
                 mInfoController.SetStringData(( mItemKey + "_Used") ,"Y");
-                mInfoController.SubItemCount(mItemKey ,"1" ); 
+                mInfoController.SubItemCount(_info [ "ITEM"] ,"1" ); 
 
                 RefreshState(); 
 

@@ -54,6 +54,8 @@ public class csEvent_Map_5_1_CharMoveSpeed : csEventReceiver
 					mTileController.mPlayController.HideKeyPad();
 										
 					Invoke ("CharDie", 0.5f);
+					// The death is scheduled once; the check stays off until the map is loaded again.
+					isUpdate = false;
 				}
 				
 				if(mCharController.mCurrentCharState == "UP_idle" ||

@@ -54,8 +54,8 @@ public class csEvent_Snake_Move : MonoBehaviour {
 				mStartPos = gameObject.transform.position;
 			
 				mCharController = mTarget_Char.GetComponent<csCharacterController>();
-				// After 3 s the speed becomes 2 in the non-3_3 modes. The 3_3 mode sets its own
-				// speeds.
+				// After 3 s the speed becomes 2, in the direction it has then, in the non-3_3 modes.
+				// The 3_3 mode sets its own speeds.
 				if (mMap_3_3 == false && mChangeSpeed)
 					Invoke("SpeedChange", 3f);
 			
@@ -177,7 +177,7 @@ public class csEvent_Snake_Move : MonoBehaviour {
 	
 	void SpeedChange()
 	{
-		mSpeed = 2f;
+		mSpeed = mSpeed < 0 ? -2f : 2f;
 	}
 	
 	/// <summary>

@@ -5,7 +5,9 @@ public class csLocalizationManager : MonoBehaviour
 		public static csLocalizationManager	_instance				= null;
 		public static csLocalizationManager GetInstance()
 		{
-				if (_instance == null)
+				// A plain reference test: a component made with new has no object of its own and
+				// compares equal to null under Unity's rule.
+				if ((object)_instance == null)
 				{
 						// Built once on first call, which instantiates the Texts/KO resource.
 						_instance									= new csLocalizationManager();

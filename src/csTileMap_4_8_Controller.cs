@@ -74,10 +74,11 @@ public class csTileMap_4_8_Controller : csEventTileMapBase
 			bool HaveItemState = mInfoController.ItemEnableGetState("item_4_10_ice_pick");
 
 			// The glass breaks only once, and only while the player lacks the ice pick; an already
-			// set flag keeps the sound from replaying.
+			// set flag keeps the sound from replaying. The broken glass shows at once.
 			if (keyEvent == string.Empty && !HaveItemState) { 
 				mInfoController.SetStringData("Event_4_8_Glass_Is_Broken", "Y"); // 글래스 깨짐 
 				AudioController.Play ("sound_1_53_broken_window");
+				RefreshState();
             }
         }
         else if (_tag == "SettingDoneListener")

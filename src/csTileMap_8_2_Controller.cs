@@ -317,7 +317,7 @@ public class csTileMap_8_2_Controller : csEventTileMapBase
 			Char_nav.MoveAndShowDirection (new Vector2 (6f, 12f), "DOWN", this, "Return_Ani_10");
 			mDoctorNav.SetCharAnimState ("front_idle");
 		} else if (_tag == "Return_Ani_10") {
-			mPlayController.ShowCharacterMessagePopup (LO.String ("text_8_4_20"), "doctor_seriously2", this, "Return_Ani_11");
+			mPlayController.ShowCharacterMessagePopup (LO.String ("text_8_4_30"), "doctor_seriously2", this, "Return_Ani_11");
 		} else if (_tag == "Return_Ani_11") {
 			mPlayController.EnableBlackCoverUnderUI (this, "Return_Ani_12");
 		} else if (_tag == "Return_Ani_12") {

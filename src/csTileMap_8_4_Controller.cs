@@ -214,7 +214,8 @@ public class csTileMap_8_4_Controller : csEventTileMapBase
 		{
 			csCharacterNav		_char_navigation		= mPlayController.mPlayerObject.GetComponent<csCharacterNav>();
 			Vector2		_destination		= new Vector2( 5.0f, 5.0f );
-			_char_navigation.MoveAndShowDirection( _destination, "UP", this, "Start_Ani_8" );
+			// The mother's walk (MomMove) alone carries the sequence on to Start_Ani_8.
+			_char_navigation.MoveAndShowDirection( _destination, "UP", this, string.Empty );
 		
 		}
 		else if( _tag == "MomMove" )

@@ -430,6 +430,25 @@ public class Floor1378Tests : HostTest
 		Assert.Equal("Y", Info.GetStringData("Used_Item_Lighter"));
 	}
 
+	[Fact]
+	public void VerticalSnakeSlowsDownOnItsWayUpWithoutTurning()
+	{
+		mScene = SceneMainHost.Build();
+		BuildPond();
+		Play("TileMap_3_10_generated", 0, 1, "UP");
+		GameObject snake = new GameObject("Snake");
+		snake.transform.position = new Vector3(1.3f, 0.7f, 0f);
+		csEvent_Snake_Move move = snake.AddComponent<csEvent_Snake_Move>();
+		move.mMove_y = true;
+		move.mTarget_Char = Player.gameObject;
+		// Down to the lower point by 1.9 s, then up; at 3 s it slows down on its way up.
+		Run(3.5f);
+		float y = snake.transform.position.y;
+		Run(0.2f);
+		Assert.True(snake.transform.position.y > y);
+		Assert.DoesNotContain("Default", Player.mPlayerAnimator.Triggers);
+	}
+
 	// ---- floors 7 and 8 ----
 
 	// 7_2 or 7_3 with a door (1, 0) to 7_4 (7, 10); 7_4 with the ending boss scene.
@@ -501,6 +520,7 @@ public class Floor1378Tests : HostTest
 		room.mEndText = map.AddChild(map.mRoot, "EndText", false);
 		room.mCameraTarget = map.AddChild(map.mRoot, "CameraTarget", true);
 		room.mAriDoctor_Candy = map.AddChild(map.mRoot, "Candy", false);
+		room.mAriDoctor_Candy.AddComponent<Animator>();
 		room.mWakeUpObject = map.AddChild(map.mRoot, "WakeUp", true);
 		room.mWakeUpObject.AddComponent<Animator>().AddEvent("UP", "EnableBlackCoverUnderUI", 1f);
 		room.mWakeUpObject.AddComponent<csAnimationFunction>().mTileController = room;
@@ -532,6 +552,25 @@ public class Floor1378Tests : HostTest
 		Assert.False(Player.gameObject.activeSelf);
 		Run(3.1f);
 		Assert.Equal(0, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void ReturnSequenceEndsWithTheDoctorsPartingLineAndGoesOnTo83()
+	{
+		Flags("OriginalEnding_Start", "Return_8_2_Controller");
+		mScene = SceneMainHost.Build();
+		BuildHospital();
+		MapHost next = new MapHost("TileMap_8_3_generated", 14, 21);
+		next.AddController<csEventTileMapBase>();
+		next.Register();
+		Play("TileMap_8_2_generated", 4, 5, "DOWN");
+		for(int i = 0; i < 900 && mScene.mPlayController.mCurrentMapString != "TileMap_8_3_generated"; i++)
+		{
+			Read(0.1f);
+		}
+		Assert.Equal("TileMap_8_3_generated", mScene.mPlayController.mCurrentMapString);
+		// Ari walks away after text_9_5_6: the doctor's parting line follows, as at the end of the argument.
+		Assert.Equal("text_8_4_30", mShown[mShown.IndexOf("text_9_5_6") + 1]);
 	}
 
 	// ---- rules ----

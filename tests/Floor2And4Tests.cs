@@ -522,6 +522,29 @@ public class Floor2And4Tests : HostTest
 	}
 
 	[Fact]
+	public void GlassPanelOf48BreaksUnderThePlayerAndShowsAtOnce()
+	{
+		MapHost map = new MapHost("TileMap_4_8_generated", 3, 3);
+		csTileMap_4_8_Controller prefab = map.AddController<csTileMap_4_8_Controller>();
+		prefab.mBrokenGlassObject = map.AddChild(map.mRoot, "Glass", false);
+		prefab.mBrokenWaterTile = map.AddChild(map.mRoot, "Water", false);
+		prefab.mChildAnimator = map.AddAnimator(map.mRoot, "Child");
+		prefab.mBloodText = map.AddChild(map.mRoot, "Blood", false);
+		prefab.mCrabObjects = map.AddChild(map.mRoot, "Crabs", false);
+		csEventPassTile panel = map.Tile(2, 1).AddComponent<csEventPassTile>();
+		panel.mTileController = prefab;
+		panel.mTileMessage = "BROKENGLASS";
+		csTileMap_4_8_Controller c = Begin<csTileMap_4_8_Controller>(map, 1, 1);
+		Info.SetItemDiable("item_4_10_ice_pick");
+
+		mHost.Player.InputDirection("RIGHT");
+		mHost.Player.InputRelease();
+		Run(0.6f);
+		Assert.Equal("Y", Info.GetStringData("Event_4_8_Glass_Is_Broken"));
+		Assert.True(c.mBrokenGlassObject.activeSelf);
+	}
+
+	[Fact]
 	public void DeathHallRestartsAFullSizePlayerThenTheCrabHallIsClearedBehindTheBlackCover()
 	{
 		MapHost map = new MapHost("TileMap_4_11_generated", 3, 3);

@@ -148,7 +148,7 @@ public class Floor5And6Tests : HostTest
 	// the stairs 5_11 (1, 4); the player enters at (2, 4).
 	static void BuildMap5_1()
 	{
-		MapHost map = new MapHost("TileMap_5_1_generated", 5, 5);
+		MapHost map = new MapHost("TileMap_5_1_generated", 6, 5);
 		csTileMap_5_1_Controller c = map.AddController<csTileMap_5_1_Controller>();
 		c.mOpenBox = map.AddChild(map.mRoot, "OpenBox", false);
 		c.mEmptyBox = map.AddChild(map.mRoot, "EmptyBox", false);
@@ -195,13 +195,14 @@ public class Floor5And6Tests : HostTest
 		Answer(1);
 		Assert.False(MessageOpen);
 
-		// A key held for two tiles lands two tiles from the last idle spot.
-		mHost.HoldDirection("RIGHT", 2, () => Run(0.05f));
+		// A key held for three tiles is seen two tiles from the last idle spot, and the eye kills once.
+		mHost.HoldDirection("RIGHT", 3, () => Run(0.05f));
 		Run(1f);
 		Assert.Contains("sound_5_83_dragon_scream", AudioController.Played);
 		Assert.False(mHost.mKeyPad.activeSelf);
 		Run(6f);
 		Assert.True(Died);
+		Assert.Single(AudioController.Played, _id => _id == "sound_1_06_sting");
 		Assert.Equal(new Vector2(2, 4), Index);
 	}
 
@@ -566,6 +567,28 @@ public class Floor5And6Tests : HostTest
 		Info.AddItemCount("item_6_9_anglerfish_lamp", _lamps);
 		Run(0.1f);
 		Assert.Equal(_shadow, mHost.mShadow.activeSelf);
+	}
+
+	[Fact]
+	public void LockDoorOpensWithEitherKeyCopyAndTakesTheOneUsed()
+	{
+		MapHost map = new MapHost("TileMap_6_11_generated", 3, 3);
+		map.AddController<csEventTileMapBase>();
+		csItemHaveEvent door = map.AddDoor(1, 0, "TileMap_6_9_generated", 0, 1, "UP");
+		door.gameObject.AddComponent<csEvent_6_LockDoor>().mItemKey = "item_6_11_unconsciousness_key_1";
+		map.Register();
+		Play("TileMap_6_11_generated", 1, 1, "UP");
+		Run(0.1f);
+		csItemHaveEvent live = mHost.mPlayController.mMapContainer.GetComponentInChildren<csItemHaveEvent>();
+		Assert.Equal("LOCK", live.mEventState);
+		Info.AddItemCount("item_6_11_unconsciousness_key_1", "1");
+		Info.AddItemCount("item_6_11_unconsciousness_key_2", "1");
+
+		Player.InputDirection("UP");
+		Player.InputUseItem("item_6_11_unconsciousness_key_2");
+		Assert.Equal("UNLOCK", live.mEventState);
+		Assert.Equal("0", Info.ItemCount("item_6_11_unconsciousness_key_2"));
+		Assert.Equal("1", Info.ItemCount("item_6_11_unconsciousness_key_1"));
 	}
 
 	[Fact]
