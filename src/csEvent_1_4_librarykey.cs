@@ -29,8 +29,6 @@ public class csEvent_1_4_librarykey : csEventObjectBase
 			// Requires the broken vase and no earlier pickup, so the key can be offered only once.
 			if(_key == "Y" && _mapKey == string.Empty)
 			{
-				// The key object is hidden when the prompt opens, before the player answers.
-				mLibraryKeyObject.SetActive(false);
 				// 발견한 경위 설명 텍스트.
 				mPlayController.ShowMessagePopup(LO.String("text_1_4_8"), this, "ASKLIBRARYKEY");
 			}
@@ -55,6 +53,8 @@ public class csEvent_1_4_librarykey : csEventObjectBase
 				// 아이템 획득.
 				mInfoController.AddItemCount("item_1_4_library_key", "1");
 				mInfoController.SetItemDiable("item_1_4_library_key");
+				// The key object is hidden once it is taken.
+				mLibraryKeyObject.SetActive(false);
 			}
 		}
 	}

@@ -70,12 +70,13 @@ public class csEvent_1_4_toilet_bowl : csEventObjectBase
 	 */
 	public override void CustomUpdate()
 	{
-		// Scale y drops 0.1 every frame with no floor, so from 1.0 it reaches 0 after 10 frames
-		// and then turns negative.
+		// Scale y drops 0.1 every frame, so from 1.0 it reaches 0 after 10 frames and stays there.
 		if(mCharDie)
 		{
 			Vector2 _scanle = mPlayController.mPlayerObject.transform.localScale;
 			_scanle.y -= 0.1f;
+			if(_scanle.y < 0f)
+				_scanle.y = 0f;
 			mPlayController.mPlayerObject.transform.localScale = _scanle;
 		}
 	}

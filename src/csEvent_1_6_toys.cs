@@ -53,9 +53,6 @@ public class csEvent_1_6_toys : csEventObjectBase
             if( _RESULT == "0" )
             {
             	string _get_toy_all = mInfoController.GetStringData("Get_ToyAll");
-            	string toy1 = mInfoController.GetStringData("GETTOY_1");
-            	string toy2 = mInfoController.GetStringData("GETTOY_2");
-            	string toy3 = mInfoController.GetStringData("GETTOY_3");
             	// Once "Get_ToyAll" is set, further pickups are ignored.
             	if(_get_toy_all == string.Empty)
             	{
@@ -68,8 +65,10 @@ public class csEvent_1_6_toys : csEventObjectBase
             		}
             	}
             	
-            	// These values were read before this pickup was stored, so the toy just taken is
-            	// not counted until a later pickup.
+            	// Read after this pickup is stored, so the toy just taken counts.
+            	string toy1 = mInfoController.GetStringData("GETTOY_1");
+            	string toy2 = mInfoController.GetStringData("GETTOY_2");
+            	string toy3 = mInfoController.GetStringData("GETTOY_3");
             	if(toy1 == "Y" && toy2 == "Y" && toy3 == "Y")
             		mInfoController.SetStringData("Get_ToyAll", "Y");
 				

@@ -63,9 +63,9 @@ public class csEvent_4_9_crabcase : csEventObjectBase
             {
                 string t_brokenCover = mInfoController.GetStringData(mItemName+"BROKEN") ;
                 
-                // The pail works only on a broken cover. On an intact cover nothing happens and
-                // the pail is kept.
-                if(t_brokenCover == "Y")
+                // The pail works only on a broken cover whose item is still there. Otherwise
+                // nothing happens and the pail is kept.
+                if(t_brokenCover == "Y" && mInfoController.ItemEnableGetState(mItemName))
                 {
                     mInfoController.AddItemCount(mItemName, "1");
                     mInfoController.SetItemDiable(mItemName);

@@ -139,6 +139,9 @@ public class csTileMap_1_4_Controller : csEventTileMapBase
 
     void OnDisable()
     {
+        mAudioBool = false;
+        AudioController.Stop("sound_1_25_flashing_lamp");
+
         // The renderer is only cached once a flicker has run. This puts BackgroundBlack back to -1
         // so leaving mid-burst doesn't keep it at 40.
         if (mDarkChangeSpriteRender != null)

@@ -235,6 +235,7 @@ public class csTileMap_1_8_Controller : csEventTileMapBase
 			csBGMManager.GetInstance().PlayBGM ("BGM_floor_1_Kevin_MacLeod_Night_Music");
 			Destroy (mFootMonsterObject); 
 			mInfoController.SetStringData ("FootMonsterDie", "Y");
+			mTile_5_0_Event.mEventState = "UNLOCK";
 			mTile_12_9_info.mEnableMove = true;
 			mPlayController.SettingEnableKeyPad (true);
 			mPlayController.ShowKeyPad ();

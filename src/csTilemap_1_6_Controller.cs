@@ -308,7 +308,7 @@ public class csTilemap_1_6_Controller : csEventTileMapBase
 			mInfoController.SetStringData ("TTTTT", "TTTTT");
 		} 
 
-		if (tHeadGoustMSG != "YYY") {
+		if (tHeadGoustMSG.Length < 3) {
 			string HeadGhoustDie = mInfoController.GetStringData ("HeadGhoustDie");
 			if (HeadGhoustDie != "Y") {
 				Invoke ("HeadGoustMSG", 5);
