@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Floors 2 and 4 (issue 5): their map controllers and the events that call them, played from the
+/// Floors 2 and 4: their map controllers and the events that call them, played from the
 /// player's keys and popup answers on small generated maps.
 /// </summary>
 public class Floor2And4Tests : HostTest
