@@ -6,7 +6,7 @@ public class TestTouch : MonoBehaviour
     public Camera mCamera;
 
 
-    private int Count_;
+    private int mHitCount;
 
 
     // Use this for initialization
@@ -19,29 +19,29 @@ public class TestTouch : MonoBehaviour
     {
         if(Input.touchCount > 0)
         {
-            int iCount = Input.touchCount;
+            int touchCount = Input.touchCount;
             
-            for (int i = 0; i < iCount; i++)
+            for (int i = 0; i < touchCount; i++)
             {
                 if(Input.GetTouch(i).phase == TouchPhase.Began)
                 {
-                    Touch t = Input.GetTouch(i);
+                    Touch touch = Input.GetTouch(i);
                     // The touch is converted to world space before it is used as the ray origin.
-                    Vector2 pos = mCamera.ScreenToWorldPoint(t.position);
+                    Vector2 pos = mCamera.ScreenToWorldPoint(touch.position);
 
                     // A zero direction makes this a point test, returning whichever 2D collider
                     // contains the position.
                     RaycastHit2D hit = Physics2D.Raycast(pos, Vector2.zero);
                     if (hit)
                     {
-                        Count_++;
+                        mHitCount++;
                     }
                 }
             }
         }
 
         // The label is rewritten every frame, even on frames with no touches.
-        CountLabel.text = Count_.ToString();
+        CountLabel.text = mHitCount.ToString();
     }
 
 

@@ -7,8 +7,8 @@ public class csAnimationEventAction : MonoBehaviour
 	void Start()
 	{
 		// Needs an Animator on the same object, with a "default" trigger.
-		Animator loadingAniController = base.gameObject.GetComponent<Animator>();
-		loadingAniController.SetTrigger("default");
+		Animator animator = base.gameObject.GetComponent<Animator>();
+		animator.SetTrigger("default");
 	}
 	
 	// Update is called once per frame

@@ -34,16 +34,16 @@ public class csBGMManager : MonoBehaviour
 	{
 	}
 
-	public void PlayBGM(string _itemKey = "")
+	public void PlayBGM(string _soundKey = "")
 	{
 		// Asking for the key already current does nothing, so the track does not restart.
-		if(mCurrentPlaySound == _itemKey)
+		if(mCurrentPlaySound == _soundKey)
 			return;
 		
 		if(AudioController.IsPlaying(mCurrentPlaySound))
 			AudioController.Stop(mCurrentPlaySound);
 		
-		mCurrentPlaySound = _itemKey;
+		mCurrentPlaySound = _soundKey;
 		
 		// While paused only the key is stored, and ResumePlay starts it later.
 		if(mEnable == false)

@@ -33,7 +33,7 @@ public class csCameraTracking : MonoBehaviour
         {
             if (mIsChanging)
             {
-                Vector2 tempPos = Vector2.MoveTowards(new Vector3(this.transform.position.x, this.transform.position.y), new Vector3(mTargetObject.transform.position.x, mTargetObject.transform.position.y), Time.deltaTime * mSpeed);
+                Vector2 tempPos = Vector2.MoveTowards(this.transform.position, mTargetObject.transform.position, Time.deltaTime * mSpeed);
                 // Z stays at -10 so the camera remains in front of the 2D scene.
                 this.transform.position = new Vector3(tempPos.x, tempPos.y, -10.0f);
 
@@ -49,11 +49,11 @@ public class csCameraTracking : MonoBehaviour
                         // The listener and tag are cleared before the call, so a listener that
                         // starts a new move or zoom from its callback keeps its own listener and
                         // tag.
-                        var temp = mListener;
-                        var temp2 = mTag;
+                        var listener = mListener;
+                        var tag = mTag;
                         mTag = string.Empty;
                         mListener = null;
-                        temp.Listener(temp2, null);
+                        listener.Listener(tag, null);
                     }
 
                     mIsChanging = false;
@@ -69,19 +69,19 @@ public class csCameraTracking : MonoBehaviour
 
             if (mIsSizeChanging)
             {//0.1f까지 가지못해도 혹시 목표치를 넘어섰을경우 올바른 길로 되돌리기 위해 절댓값으로 하기
-                float tempValue = Mathf.Abs(Mathf.Abs(mCurrentCameraSize) - Mathf.Abs(mMoveToSize));
+                float sizeGap = Mathf.Abs(Mathf.Abs(mCurrentCameraSize) - Mathf.Abs(mMoveToSize));
 
                 // Size and position share one listener, so whichever finishes first fires it; with
                 // no listener left, mIsSizeChanging never clears and the lerp keeps running.
-                if (tempValue < 0.01f)
+                if (sizeGap < 0.01f)
                 {
                     if (mListener != null)
                     {
-                        csEventReceiver temp = mListener;
-                        string temp2 = mTag;
+                        csEventReceiver listener = mListener;
+                        string tag = mTag;
                         mTag = string.Empty;
                         mListener = null;
-                        temp.Listener(temp2, null);
+                        listener.Listener(tag, null);
                         mIsSizeChanging = false;
                         return;
                     }
@@ -89,8 +89,7 @@ public class csCameraTracking : MonoBehaviour
                 // With the factor deltaTime * speed, the size only approaches the goal, so the
                 // 0.01 tolerance is what ends the zoom. At 60 fps and speed 1, each frame covers
                 // about 1.7% of the remaining gap.
-                float tempSize = Mathf.Lerp(mCurrentCameraSize, mMoveToSize, Time.deltaTime * mSizeSpeed);
-                mCurrentCameraSize = tempSize;
+                mCurrentCameraSize = Mathf.Lerp(mCurrentCameraSize, mMoveToSize, Time.deltaTime * mSizeSpeed);
                 mTargetCamera.orthographicSize = mCurrentCameraSize;
             }
 

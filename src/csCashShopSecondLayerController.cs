@@ -58,8 +58,6 @@ public class csCashShopSecondLayerController : MonoBehaviour
 		this.gameObject.SetActive( false );
 		if( mListener != null )
 		{
-			csEventReceiver		_re		= mListener;
-			string				_t		= mTag;
 			mListener	= null;
 			mTag		= string.Empty;
 		}

@@ -89,8 +89,7 @@ public class csCharacterNav : MonoBehaviour {
 				mStartPosition = mNextPosition;
 				if(mTempPathContainer.Count > 0)
 				{
-					PathNode tempNode = mTempPathContainer[0];
-					mNextPosition = tempNode.mGameObject;
+					mNextPosition = mTempPathContainer[0].mGameObject;
 					mMoveToPos = mNextPosition.transform.position;
 					mTempPathContainer.RemoveAt(0);
 				}
@@ -105,8 +104,7 @@ public class csCharacterNav : MonoBehaviour {
 					mPlayerController.mCurrCharDirection = mResultDirection;
 					mPlayerController.mCurrentCharState = idleState;
 					mPlayerController.mCurrentIndex = mResultVector;
-					GameObject tempGameObj = mTileController.GetGameObjectIndex((int)mResultVector.x, (int)mResultVector.y);
-					mPlayerController.mCurrentPlayerTile = tempGameObj;
+					mPlayerController.mCurrentPlayerTile = mTileController.GetGameObjectIndex((int)mResultVector.x, (int)mResultVector.y);
 					if(mListener != null)
 					{
 						mListener.Listener(mListenerTag, null);
@@ -134,8 +132,7 @@ public class csCharacterNav : MonoBehaviour {
         }
 		if(mTempPathContainer.Count > 0)
 		{
-			PathNode tempNode = mTempPathContainer[0];
-			mNextPosition = tempNode.mGameObject;
+			mNextPosition = mTempPathContainer[0].mGameObject;
 			mMoveToPos = mNextPosition.transform.position;
 			mTempPathContainer.RemoveAt(0);
 			mIsMove = true;

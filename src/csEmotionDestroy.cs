@@ -15,8 +15,8 @@ public class csEmotionDestroy : MonoBehaviour {
 	/// <summary>
 	/// Calls Object.Destroy, which removes the object once _Timer seconds have passed.
 	/// </summary>
-	public static void DestroyObject(GameObject Destroy_, float _Timer = 1.0f)
+	public static void DestroyObject(GameObject _object, float _Timer = 1.0f)
 	{
-		Destroy(Destroy_, _Timer);
+		Destroy(_object, _Timer);
 	}
 }

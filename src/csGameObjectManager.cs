@@ -19,7 +19,7 @@ public class csGameObjectManager
 
 	public GameObject GetGameObjectFromPrefabString(string _prefabName)
 	{
-		GameObject _prefab = Resources.Load(_prefabName) as GameObject;
-		return Object.Instantiate(_prefab) as GameObject;
+		GameObject prefab = Resources.Load(_prefabName) as GameObject;
+		return Object.Instantiate(prefab);
 	}
 }

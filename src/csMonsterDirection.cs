@@ -32,16 +32,16 @@ public class csMonsterDirection : MonoBehaviour {
 	void Update () {
 		if(mPlayerObject != null && mIsPlaying)
 		{
-			float tempDistance = Vector2.Distance(this.gameObject.transform.position, mPlayerObject.transform.position);
-			if(tempDistance < mDistanceOffset)
+			float distance = Vector2.Distance(this.gameObject.transform.position, mPlayerObject.transform.position);
+			if(distance < mDistanceOffset)
 			{
-				csCharacterController tempControllerScript = mPlayerObject.GetComponent<csCharacterController>();
+				csCharacterController character = mPlayerObject.GetComponent<csCharacterController>();
 				// A disabled player is not killed; the monster keeps checking on later frames.
-				if(tempControllerScript.mIsEnable)
+				if(character.mIsEnable)
 				{
 					// Set first so the kill and its sound happen only once.
 					mIsPlaying = false;
-					tempControllerScript.CharacterDie("Default", 0.1f);
+					character.CharacterDie("Default", 0.1f);
 					if(mPlayerKillSound != string.Empty)
 					{
 						AudioController.Play(mPlayerKillSound);
@@ -69,8 +69,7 @@ public class csMonsterDirection : MonoBehaviour {
 		if(_direction != mCurrentDirection)
 		{
 			mCurrentDirection = _direction;
-			Animator tempAnimate = mMonsterSprite.GetComponent<Animator>();
-			tempAnimate.SetTrigger(mCurrentDirection);
+			mMonsterSprite.GetComponent<Animator>().SetTrigger(mCurrentDirection);
 		}
 	}
 	

@@ -85,8 +85,7 @@ public class csMonsterNavAni : MonoBehaviour
 
 				if(mTempPathContainer.Count > 0)
 				{
-					PathNode node = mTempPathContainer[0];
-					mNextPosition = node.mGameObject;
+					mNextPosition = mTempPathContainer[0].mGameObject;
 					mMoveToPos = mNextPosition.transform.position;
 					mTempPathContainer.RemoveAt(0);
 				}
@@ -95,22 +94,20 @@ public class csMonsterNavAni : MonoBehaviour
 					mIsMove = false;
 					if(mResultDirection != string.Empty)
 					{
-						string d = mResultDirection + "_idle";
-						SetCharAnimState(d);
+						SetCharAnimState(mResultDirection + "_idle");
 					}
 
 					// After arrival the start tile is reset to the requested destination tile.
-					GameObject target = mTileController.GetGameObjectIndex((int)mResultVector.x, (int)mResultVector.y);
-					mStartPosition = target;
+					mStartPosition = mTileController.GetGameObjectIndex((int)mResultVector.x, (int)mResultVector.y);
 					if(mListener != null)
 					{
 						// The listener and tag are cleared before the call, so the callback can
 						// start a new move without it being wiped.
-						csEventReceiver l = mListener;
-						string t = mListenerTag;
+						csEventReceiver listener = mListener;
+						string tag = mListenerTag;
 						mListener = null;
 						mListenerTag = string.Empty;
-						l.Listener(t, null);
+						listener.Listener(tag, null);
 					}
 				}
 			}
@@ -135,8 +132,7 @@ public class csMonsterNavAni : MonoBehaviour
 
 		if(mTempPathContainer.Count > 0)
 		{
-			PathNode node = mTempPathContainer[0];
-			mNextPosition = node.mGameObject;
+			mNextPosition = mTempPathContainer[0].mGameObject;
 			mMoveToPos = mNextPosition.transform.position;
 			mTempPathContainer.RemoveAt(0);
 			mIsMove = true;

@@ -28,14 +28,14 @@ public class csXMLParserManager
 	/// </summary>
 	public XmlDocument GetXmlDocumentFileName(string _fileName)
 	{
-		TextAsset _ta = Resources.Load(mDefaultPath + _fileName, typeof(TextAsset)) as TextAsset;
-		if(_ta != null)
+		TextAsset textAsset = Resources.Load(mDefaultPath + _fileName, typeof(TextAsset)) as TextAsset;
+		if(textAsset != null)
 		{
-			XmlDocument _xdl = new XmlDocument();
+			XmlDocument xmlDocument = new XmlDocument();
 			// A null resolver stops external entities and DTDs being fetched.
-			_xdl.XmlResolver = null;
-			_xdl.LoadXml(_ta.ToString());
-			return _xdl;
+			xmlDocument.XmlResolver = null;
+			xmlDocument.LoadXml(textAsset.ToString());
+			return xmlDocument;
 		}
 		else 
 		{
