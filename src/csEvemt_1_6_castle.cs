@@ -17,8 +17,8 @@ public class csEvemt_1_6_castle : csEventObjectBase {
 			// "GET_StoreKey" stays empty until then.
 			string currentStatus = mInfoController.GetStringData("CASTLE_BROKEN");
 			if(currentStatus == "Y") {
-				string mStoreKeyStatus = mInfoController.GetStringData("GET_StoreKey");
-				if(mStoreKeyStatus == string.Empty) {
+				string storeKeyStatus = mInfoController.GetStringData("GET_StoreKey");
+				if(storeKeyStatus == string.Empty) {
 					mPlayController.ShowMessagePopup(LO.String("text_1_6_26"), this, "ASKKEY");	
 				}
 			}

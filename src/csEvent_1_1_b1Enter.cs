@@ -20,9 +20,9 @@ public class csEvent_1_1_b1Enter : csEventObjectBase {
 		}
 		
 		if(_tag == "ITEMUSE") {
-			string itemDieValue = mInfoController.GetStringData("FootMonsterDie");
+			string footMonsterDie = mInfoController.GetStringData("FootMonsterDie");
 			// Key use counts only after "FootMonsterDie" is "Y".
-			if(itemDieValue == "Y") {
+			if(footMonsterDie == "Y") {
 				string useItem = _info["ITEM"];
 				if(useItem == "item_1_8_B1_key") {
 					mInfoController.SubItemCount(useItem, "1"); // key 1개 빼기.
@@ -44,7 +44,6 @@ public class csEvent_1_1_b1Enter : csEventObjectBase {
 		{
 			for(int i = 0;i < mB1_EnterEvent_list.Count;i++) {
 				csItemHaveEvent itemEvent = mB1_EnterEvent_list[i].GetComponent<csItemHaveEvent>();
-				csTileInfo itemInfo = mB1_EnterEvent_list[i].GetComponent<csTileInfo>();
 				itemEvent.mEventType = "DOOR";
 				itemEvent.mEventState = "UNLOCK";
 			}

@@ -23,10 +23,10 @@ public class csEvent_1_1_cafe_door : csEventObjectBase {
 		
 		if(_tag == "PasswordCheck") {
 			string userInput = _info["RESULT"];
-			string call_cmd = "305";
+			string password = "305";
 			// Only the exact string "305" unlocks. Any other input leaves the key and the door
 			// unchanged.
-			if(userInput.Equals(call_cmd)) {
+			if(userInput.Equals(password)) {
 				AudioController.Play("sound_0_17_door_lock_open");
 				AudioController.Play("sound_1_09_security_door", 100f, 0.2f, 0f);
 				

@@ -27,13 +27,13 @@ public class csEvent_1_2_framePicture : csEventObjectBase
 		if(_tag == "ACTION")
 		{
 			string _key = mInfoController.GetStringData("STAGEONESTART");
-			string _key2 = mInfoController.GetStringData("CREATE_FISH_MONSTER");
+			string _fishMonsterCreate = mInfoController.GetStringData("CREATE_FISH_MONSTER");
 
 			// 액자 소리.
 			AudioController.Play("sound_1_31_frame");
 
 			// 진행 단계에 따라 이벤트 다름.
-			if(_key2 == "N")
+			if(_fishMonsterCreate == "N")
 			{
 				mPlayController.ShowMessagePopup(LO.String("text_1_2_9"));
 			}

@@ -97,10 +97,10 @@ public class csEvent_1_5_clean_door : csEventObjectBase
 				}
 
 				// 291803 20150625 전기 물고기가 죽도록 되어 있는데 태블릿 죽은 화면이 걸레보다 먼저 나오므로 순서를 수정하고 캐릭터 삭제시키기
-				string _key2 = mInfoController.GetStringData("CREATE_FISH_MONSTER");
+				string _fishMonsterCreate = mInfoController.GetStringData("CREATE_FISH_MONSTER");
 				// The fish is cleared only when it was created, and only while passing through an
 				// unlocked door.
-				if(_key2 == "Y")
+				if(_fishMonsterCreate == "Y")
 				{
 					mTileController.Listener("ENEMYDIE"); // 활성화 된 전기물고기 정리
 				}

@@ -86,9 +86,9 @@ public class csEvent_1_6_desk : csEventObjectBase
     bool IsCurrentItemUsed()
     {
         // Returns true only when both usage flags are exactly "Y"; an unset flag fails the check.
-        string _USED1 = mInfoController.GetStringData("UsedKeyCheck_item_1_7_cookie");
-        string _USED2 = mInfoController.GetStringData("UsedKeyCheck_item_1_8_penguin_doll");
-        if (_USED1 == "Y" && _USED2 == "Y")
+        string _cookieUsed = mInfoController.GetStringData("UsedKeyCheck_item_1_7_cookie");
+        string _dollUsed = mInfoController.GetStringData("UsedKeyCheck_item_1_8_penguin_doll");
+        if (_cookieUsed == "Y" && _dollUsed == "Y")
             return true;
         else
             return false;

@@ -19,8 +19,8 @@ public class csEvent_2_2_chair : csEventObjectBase
         {
             AudioController.Play("sound_2_99_Tch");
             // The returned bool decides whether the chair shows the wire messages at all.
-            bool _block = mInfoController.ItemEnableGetState("item_2_8_electric_wire");
-            if (_block == true)
+            bool _canGetWire = mInfoController.ItemEnableGetState("item_2_8_electric_wire");
+            if (_canGetWire == true)
             {
                 mPlayController.ShowMessagePopup(LO.String("text_2_8_7"), this, "ITEM_CHECK");
             }

@@ -24,9 +24,9 @@ public class csEvent_2_9_computer : csEventObjectBase
     /// </summary>
     public override void CustomStart()
     {
-        string _need = mInfoController.GetStringData("state_b1_9_computer_on");
+        string _computerState = mInfoController.GetStringData("state_b1_9_computer_on");
 
-        if(_need == "Y")
+        if(_computerState == "Y")
         {
             mComputerAnimator.SetTrigger("on");
         }
@@ -49,17 +49,17 @@ public class csEvent_2_9_computer : csEventObjectBase
         {
             AudioController.Play("sound_2_103_knock_monitor_screen");
 
-            string _need = mInfoController.GetStringData("state_b1_9_computer_on");
+            string _computerState = mInfoController.GetStringData("state_b1_9_computer_on");
             // Flag is "Y" while powered, "N" after the puzzle is solved, and empty before the wire
             // is used, each giving different feedback.
-            if(_need == "Y")
+            if(_computerState == "Y")
             {
                 AudioController.Play("sound_5_63_Button_Push");
                 // 3 is the password length passed to the popup; the expected answer is checked
                 // under "PASSWORD".
                 mPlayController.ShowPasswordPopup(3, this, "PASSWORD");
             }
-            else if(_need == "N")
+            else if(_computerState == "N")
             {
                 mPlayController.ShowMessagePopup(LO.String("text_2_9_9"), this, "NULL");
             }

@@ -27,11 +27,11 @@ public class csEvent_3_2_RightSnake : csEventObjectBase
 
     public void CharDie()
     {
-        csCharacterController _ret = mPlayController.mPlayerObject.GetComponent<csCharacterController>();
+        csCharacterController _char = mPlayController.mPlayerObject.GetComponent<csCharacterController>();
         // Only the y index is checked, so any column of row 11 is lethal.
-        if(_ret.mCurrentIndex.y == 11)
+        if(_char.mCurrentIndex.y == 11)
         {
-            _ret.CharacterDie("Default", 0.5f);
+            _char.CharacterDie("Default", 0.5f);
         }
     }
 

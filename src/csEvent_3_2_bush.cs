@@ -24,9 +24,9 @@ public class csEvent_3_2_bush : csEventObjectBase
         base.Listener(_tag, _info);
         if(_tag == "ACTION")
         {
-            string _back = mInfoController.GetStringData("Used_Item_Machete");
+            string _usedMachete = mInfoController.GetStringData("Used_Item_Machete");
             // After the machete is used, the action is silent.
-            if(_back == string.Empty)
+            if(_usedMachete == string.Empty)
             {
                 AudioController.Play("sound_5_70_grass");
                 mPlayController.ShowMessagePopup(LO.String("text_3_2_4"), null, string.Empty);

@@ -20,16 +20,16 @@ public class csEvent_3_3_piranhaDie : csEventObjectBase {
     public override void Listener(string _tag = "", Dictionary<string, string> _info = null) {
         base.Listener(_tag, _info);
         if(_tag == "ACTION") {
-            string value = mInfoController.GetStringData("Map_3_River_Switch");
+            string riverSwitch = mInfoController.GetStringData("Map_3_River_Switch");
             // The bite only happens while "Map_3_River_Switch" is "Y"; with any other value,
             // stepping here does nothing.
-            if(value == "Y") {
+            if(riverSwitch == "Y") {
                 AudioController.Play("sound_3_114_bite");
                 mPlayController.ShowCenterMessageSingle(LO.String("text_3_3_11"), this, "CharDie", "1");
             }
         } else if(_tag == "CharDie") {
-            csCharacterController com = mPlayController.mPlayerObject.GetComponent<csCharacterController>();
-            com.CharacterDie("Default", 0.5f);
+            csCharacterController chaController = mPlayController.mPlayerObject.GetComponent<csCharacterController>();
+            chaController.CharacterDie("Default", 0.5f);
         }
     }
 }

@@ -23,13 +23,13 @@ public class csEvent_3_4_FishRoom : csEventObjectBase {
         // Only the fish room key is handled; any other item used here is ignored and nothing is
         // spent.
         if(_tag == "ITEMUSE") {
-            string result = _info["ITEM"];
+            string item = _info["ITEM"];
 
-            if(result == "item_3_6_freshwater_fish_room_key") {
-                mInfoController.SubItemCount(result, "1");
+            if(item == "item_3_6_freshwater_fish_room_key") {
+                mInfoController.SubItemCount(item, "1");
                 // The item id itself is also stored as a flag key set to "Y", besides the two
                 // named flags.
-                mInfoController.SetStringData("UsedKeyCheck_" + result, "Y");
+                mInfoController.SetStringData("UsedKeyCheck_" + item, "Y");
                 mInfoController.SetStringData("Used_Item_FishKey", "Y");
                 mInfoController.SetStringData("item_3_6_freshwater_fish_room_key", "Y");
                 // Turning the linked tile's event into a "DOOR" is what opens the room, so

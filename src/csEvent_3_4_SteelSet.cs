@@ -27,11 +27,11 @@ public class csEvent_3_4_SteelSet : csEventObjectBase {
         }
 
         if(_tag == "ITEMUSE") {
-            string result = _info["ITEM"];
-            if(result == "item_3_9_steel_plate") {
+            string item = _info["ITEM"];
+            if(item == "item_3_9_steel_plate") {
                 AudioController.Play("sound_3_117_tonk");
-                mInfoController.SubItemCount(result, "1");
-                mInfoController.SetStringData("UsedKeyCheck_" + result, "Y");
+                mInfoController.SubItemCount(item, "1");
+                mInfoController.SetStringData("UsedKeyCheck_" + item, "Y");
                 mInfoController.SetStringData("Used_Item_SteelPlate", "Y");
                 // Placing the plate shows it and makes both the linked tile and this tile
                 // walkable; mTile_6_3_info must be assigned.

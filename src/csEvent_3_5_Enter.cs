@@ -22,8 +22,8 @@ public class csEvent_3_5_Enter : csEventObjectBase {
             mPlayController.ShowMessagePopup(LO.String("text_1_1_16"), null, string.Empty);
         }
         if(_tag == "ITEMUSE") {
-            string result = _info["ITEM"];
-            if(result == "item_3_10_B3_key") {
+            string item = _info["ITEM"];
+            if(item == "item_3_10_B3_key") {
                 mInfoController.SetStringData("Tile_6_Enter", "Y");
                 mInfoController.SubItemCount("item_3_10_B3_key", "1");
                 // Using the B3 key spends one key and turns this tile's own csItemHaveEvent into

@@ -18,18 +18,18 @@ public class csEvent_3_6_LastItem : csEventObjectBase {
     public override void Listener(string _tag = "", Dictionary<string, string> _info = null) {
         base.Listener(_tag, _info);
         if(_tag == "ACTION") {
-            string value = mInfoController.GetStringData("HammerCount");
+            string hammerCount = mInfoController.GetStringData("HammerCount");
             // The key is offered only while "HammerCount" is "T" and it has not been taken; other
             // non-empty values show nothing.
-            if(value == "T") {
-                string value2 = mInfoController.GetStringData("GETFISHKEY_3_6");
+            if(hammerCount == "T") {
+                string fishKey = mInfoController.GetStringData("GETFISHKEY_3_6");
                 // Empty means the key has not been taken; after the pickup, choosing this tile
                 // does nothing.
-                if(value2 == string.Empty) {
+                if(fishKey == string.Empty) {
                     mPlayController.ShowMessagePopup(LO.String("text_3_6_57"), this, "AskKey");
                 }
             } else {
-                if(value == string.Empty) {
+                if(hammerCount == string.Empty) {
                      mPlayController.ShowMessagePopup(LO.String("text_3_6_48"), null, string.Empty);
                 }
             }

@@ -25,7 +25,7 @@ public class csEvent_3_6_ladder : csEventObjectBase {
     public override void Listener(string _tag = "", Dictionary<string, string> _info = null) {
         base.Listener(_tag, _info);
         if(_tag == "ACTION") {
-            string key = mInfoController.GetStringData("GETFISHKEY_3_6");
+            string fishKey = mInfoController.GetStringData("GETFISHKEY_3_6");
             string ladderKey = mInfoController.GetStringData("GETLADDER_3_6");
             // Holds the mMapIndex of the instance where the ladder was last placed, or is empty
             // once it is taken back, so only that instance offers it.
@@ -43,18 +43,18 @@ public class csEvent_3_6_ladder : csEventObjectBase {
             } else {
                 // Before the fish key: offered if placed here, or if the ladder has never been
                 // used anywhere.
-                if(key == string.Empty) {
+                if(fishKey == string.Empty) {
                     if(ladderKey == string.Empty) {
                         if(usedState == "6") {                            
                             mPlayController.ShowMessagePopup(LO.String("text_3_6_55"), this, "AskLadder");
                         } else {
-                            string value = mInfoController.GetStringData("UsedKeyCheck_item_3_6_ladder");
-                            if(value == string.Empty) {                                
+                            string ladderUsed = mInfoController.GetStringData("UsedKeyCheck_item_3_6_ladder");
+                            if(ladderUsed == string.Empty) {                                
                                 mPlayController.ShowMessagePopup(LO.String("text_3_6_55"), this, "AskLadder");
                             } 
                         }
                     }
-                } else if(key == "Y") {
+                } else if(fishKey == "Y") {
                     // After the fish key, when "TilePos_Up" is "Y" the ladder drops and is not
                     // offered.
                     string tileCheck = mInfoController.GetStringData("TilePos_Up");
@@ -95,14 +95,14 @@ public class csEvent_3_6_ladder : csEventObjectBase {
             }
         }
         if(_tag == "ITEMUSE") {
-            string result = _info["ITEM"];
+            string item = _info["ITEM"];
 
-            if(result == "item_3_6_ladder") {
+            if(item == "item_3_6_ladder") {
                 // Placing clears the taken flag and records this instance's index, so only this
                 // instance offers it back.
                 mInfoController.SetStringData("GETLADDER_3_6", string.Empty);
-                mInfoController.SubItemCount(result, "1");
-                mInfoController.SetStringData("UsedKeyCheck_" + result, "Y");
+                mInfoController.SubItemCount(item, "1");
+                mInfoController.SetStringData("UsedKeyCheck_" + item, "Y");
                 mInfoController.SetStringData("Used_Item_Ladder", mMapIndex.ToString());
                 mLadderObject.SetActive(true);                
             }

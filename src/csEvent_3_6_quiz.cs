@@ -33,13 +33,13 @@ public class csEvent_3_6_quiz : csEventObjectBase {
     public override void Listener(string _tag = "", Dictionary<string, string> _info = null) {
         base.Listener(_tag, _info);
         if(_tag == "ACTION") {
-            string value = mInfoController.GetStringData("Map_3_6_Quiz");
-            string value2 = mInfoController.GetStringData("HammerCount");
+            string quizState = mInfoController.GetStringData("Map_3_6_Quiz");
+            string hammerCount = mInfoController.GetStringData("HammerCount");
             // "Map_3_6_Quiz" is set only in "CloseEye", after the screwdriver is taken, so until
             // then choosing the tile starts the quiz.
-            if(value == "Y") {
+            if(quizState == "Y") {
                 // Once "HammerCount" is "T", only a closing message shows.
-                if(value2 == "T") {
+                if(hammerCount == "T") {
                     mPlayController.ShowMessagePopup(LO.String("text_3_6_58"), null, string.Empty);
                 } else {
                     string strCheckKey = mInfoController.GetStringData("GETDRIVER_3_6");
@@ -63,8 +63,7 @@ public class csEvent_3_6_quiz : csEventObjectBase {
             // keeps 7.
             while(mResultList.Count < 3) {
                 int index = Random.RandomRange(0, mContainer.Count);
-                string value2 = mContainer[index];
-                mResultList.Add(value2);
+                mResultList.Add(mContainer[index]);
                 mContainer.RemoveAt(index);
             }
             // A new round keeps no answer from an earlier one, so the first "QuizStart" (no
@@ -72,7 +71,7 @@ public class csEvent_3_6_quiz : csEventObjectBase {
             mInfoController.SetStringData("Correct", string.Empty);
             mPlayController.ShowMessagePopup(LO.String("text_3_6_4"), this, "QuizStart");
         } else if(_tag == "QuizStart") {
-            bool result = true;
+            bool isCorrect = true;
          
             string answer = string.Empty;
             if(_info != null) {
@@ -81,13 +80,13 @@ public class csEvent_3_6_quiz : csEventObjectBase {
 
             // The answer is compared with the "Correct" index that QuizList stored for the
             // question just asked, empty before the first; a mismatch leads to "CharDie".
-            string value = mInfoController.GetStringData("Correct");
-            if(answer == value) {
-                result = true;
+            string correctAnswer = mInfoController.GetStringData("Correct");
+            if(answer == correctAnswer) {
+                isCorrect = true;
             } else {
-                result = false;
+                isCorrect = false;
             }
-            if(result == true) {
+            if(isCorrect == true) {
                 // After three correct answers the list is empty and the screwdriver is offered.
                 if(mResultList.Count > 0) {
                     QuizList(mResultList[0]);

@@ -20,13 +20,13 @@ public class csEvent_3_7_box : csEventObjectBase {
         // Before the fish key is taken, the box only shows a message; after that, the lighter is
         // offered until "GETLighter_3_7" is set.
         if(_tag == "ACTION") {
-            string value = mInfoController.GetStringData("GETFISHKEY_3_6");
-            if(value == string.Empty) {
+            string fishKey = mInfoController.GetStringData("GETFISHKEY_3_6");
+            if(fishKey == string.Empty) {
                 AudioController.Play("sound_3_126_styrofoam");
                 mPlayController.ShowMessagePopup(LO.String("text_3_7_7"), null, string.Empty);
             } else {
-                string sen = mInfoController.GetStringData("GETLighter_3_7");
-                if(sen == string.Empty) {
+                string lighter = mInfoController.GetStringData("GETLighter_3_7");
+                if(lighter == string.Empty) {
                     AudioController.Play("sound_3_126_styrofoam");
                     mPlayController.ShowMessagePopup(LO.String("text_3_7_4"), this, "AskItem");                                       
                 }

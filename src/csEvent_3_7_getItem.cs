@@ -24,13 +24,13 @@ public class csEvent_3_7_getItem : csEventObjectBase {
         base.Listener(_tag, _info);
 
         if(_tag == "ACTION") {
-            string value = mInfoController.GetStringData("GETMEAT_3_7");
-            string value2 = mInfoController.GetStringData("GETHAMMER_3_7");
+            string meat = mInfoController.GetStringData("GETMEAT_3_7");
+            string hammer = mInfoController.GetStringData("GETHAMMER_3_7");
             // Each instance checks only its own flag, so taking the meat does not hide the hammer.
-            if(value == string.Empty && mNumber == 0) {
+            if(meat == string.Empty && mNumber == 0) {
                 AudioController.Play("sound_3_127_meat");
                 mPlayController.ShowMessagePopup(LO.String("text_3_7_4"), this, "AskCheck");
-            } else if(value2 == string.Empty && mNumber == 1) {
+            } else if(hammer == string.Empty && mNumber == 1) {
                 AudioController.Play("sound_3_127_meat");
                 mPlayController.ShowMessagePopup(LO.String("text_3_7_4"), this, "AskCheck");
             }

@@ -31,14 +31,14 @@ public class csEvent_3_7_paper : csEventObjectBase {
         } else if(_tag == "CheckPaper") {
             string result = _info["RESULT"];
             if(result == "0") {
-                string str = string.Empty;
+                string textKey = string.Empty;
                 // Only 0 and 1 have a text assigned; the popup still opens for other values.
                 if(mNumber == 0) {
-                    str = "text_3_7_5";
+                    textKey = "text_3_7_5";
                 } else if(mNumber == 1) {
-                    str = "text_3_7_6";
+                    textKey = "text_3_7_6";
                 }
-                mPlayController.ShowCenterMessageSingle(LO.String(str), null, string.Empty, string.Empty);
+                mPlayController.ShowCenterMessageSingle(LO.String(textKey), null, string.Empty, string.Empty);
             }
         }
     }

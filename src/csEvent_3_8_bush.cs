@@ -24,19 +24,19 @@ public class csEvent_3_8_bush : csEventObjectBase {
         if(_tag == "ACTION") {
             // The hint shows while "Used_Item_Machete" is empty; this class sets
             // "Broken_Item_Machete", not that flag.
-            string result = mInfoController.GetStringData("Used_Item_Machete");
-            if(result == string.Empty) {
+            string usedMachete = mInfoController.GetStringData("Used_Item_Machete");
+            if(usedMachete == string.Empty) {
                 mPlayController.ShowMessagePopup(LO.String("text_3_2_4"), null, string.Empty);
             }
         }
 
         if(_tag == "ITEMUSE") {
-            string result = _info["ITEM"];
+            string item = _info["ITEM"];
             // The machete is spent at once, but the shadow goes only after the center message and
             // two more messages chain through.
-            if(result == "item_3_11_rusty_machete") {
-                mInfoController.SubItemCount(result, "1");
-                mInfoController.SetStringData("UsedKeyCheck_" + result, "Y");
+            if(item == "item_3_11_rusty_machete") {
+                mInfoController.SubItemCount(item, "1");
+                mInfoController.SetStringData("UsedKeyCheck_" + item, "Y");
                 mInfoController.SetStringData("Broken_Item_Machete", "Y");
                 mPlayController.ShowCenterMessageSingle(LO.String("text_3_2_1"), this, "UsedItem", "2");
             }

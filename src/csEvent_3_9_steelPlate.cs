@@ -26,8 +26,8 @@ public class csEvent_3_9_steelPlate : csEventObjectBase {
 		if(_tag == "ACTION")
 		{
 			// Once GETSTEEL_3_9 is "Y", touching the plate does nothing.
-			string get = mInfoController.GetStringData("GETSTEEL_3_9");
-			if(get == string.Empty)
+			string steelPlate = mInfoController.GetStringData("GETSTEEL_3_9");
+			if(steelPlate == string.Empty)
 			{
 				mPlayController.ShowMessagePopup(LO.String("text_3_9_5"), this, "AskSteel");
 			}

@@ -28,9 +28,9 @@ public class csEvent_4_11_penguin : csEventObjectBase {
 			
 			// mState names a saved flag. Empty shows mDefaultMessage, and any other value shows
 			// mNextMessage.
-			string get = mInfoController.GetStringData(mState);		
+			string stateValue = mInfoController.GetStringData(mState);		
 			
-			if (get == string.Empty)
+			if (stateValue == string.Empty)
 			{
 				mPlayController.ShowMessagePopup(LO.String(mDefaultMessage), this, "EVENT_1");
 			}

@@ -121,8 +121,8 @@ public class csEvent_4_7_button : csEventObjectBase
     /// </summary>
     public void Event_Map_7_Button_Clear()
     {
-        string mIsFirstClear = mInfoController.GetStringData("Event_Map_7_Button_Clear");
-        if (mIsFirstClear == string.Empty)
+        string clearEvent = mInfoController.GetStringData("Event_Map_7_Button_Clear");
+        if (clearEvent == string.Empty)
         {
             mInfoController.SetStringData("Event_Map_7_Button_Clear", "Y");
         }

@@ -24,8 +24,8 @@ public class csEvent_4_9_crabcase : csEventObjectBase
         {
             // An enabled item means it is still in the case. The message then depends on whether
             // the cover is broken.
-            bool t_state_key = mInfoController.ItemEnableGetState(mItemName);
-			if (t_state_key == true)
+            bool t_state_item = mInfoController.ItemEnableGetState(mItemName);
+			if (t_state_item == true)
 			{
                 string t_brokenCover = mInfoController.GetStringData(mItemName+"BROKEN") ;
                 if(t_brokenCover == string.Empty)

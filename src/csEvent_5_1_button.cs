@@ -12,10 +12,10 @@ public class csEvent_5_1_button : csEventObjectBase
     {
         if ( _tag == "ACTION" )
         {
-            string t_get_Count = mInfoController.GetStringData("Get_Item_EyeKey");
+            string t_get_eye_key = mInfoController.GetStringData("Get_Item_EyeKey");
             // Until the eye key flag is set, pushing only shows a message. After that, touching
             // opens the password popup.
-            if(t_get_Count == string.Empty)
+            if(t_get_eye_key == string.Empty)
             {
                 mPlayController.ShowMessagePopup(
                     LO.String("text_5_1_4"),this, 

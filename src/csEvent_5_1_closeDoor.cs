@@ -14,10 +14,10 @@ public class csEvent_5_1_closeDoor : csEventObjectBase
         if ( _tag == "ACTION" )
         {
             
-            string t_Puml_use_check = mInfoController.GetStringData("B5_Enter") ;
+            string t_b5_enter = mInfoController.GetStringData("B5_Enter") ;
             // The locked message shows only until B5_Enter is set. After that, ACTION shows
             // nothing.
-            if(t_Puml_use_check == string.Empty)
+            if(t_b5_enter == string.Empty)
             {
                 mPlayController.ShowMessagePopup(LO.String("text_1_1_16"), null, string.Empty) ;
             }

@@ -21,8 +21,8 @@ public class csEvent_5_1_table : csEventObjectBase
         if ( _tag == "ACTION" )
         {
             // Empty LastAniEnd means the assembly phase. Any value means the broken-doll phase.
-            string t_all_doll_used = mInfoController.GetStringData("LastAniEnd");
-            if(t_all_doll_used == string.Empty)
+            string t_last_ani_end = mInfoController.GetStringData("LastAniEnd");
+            if(t_last_ani_end == string.Empty)
             {
                 string t_useAllDoll = mInfoController.GetStringData("Used_Item_AllDoll") ;
                 string t_get_poison= mInfoController.GetStringData("Get_Item_Poison_5_1");

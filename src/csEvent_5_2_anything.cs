@@ -51,10 +51,10 @@ public class csEvent_5_2_anything : csEventObjectBase
 		}
 		else if (_tag == "Check")
 		{
-			string first = _info["RESULT"];
+			string result = _info["RESULT"];
 			// RESULT "0" is the first option added to the popup (confirmation); anything else
 			// closes the chain silently.
-			if (first == "0")
+			if (result == "0")
 			{
 				this.mPlayController.ShowCenterMessageSingle(LO.String(this.mTagMessage), this, string.Empty, "1");
 			}

@@ -28,8 +28,8 @@ public class csEvent_5_2_frame : csEventObjectBase
 		}
 		else if (_tag == "Read")
 		{
-			string first = _info["RESULT"];
-			if (first == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				// A null listener with an empty tag ends the chain, so no further callback reaches
 				// this object.

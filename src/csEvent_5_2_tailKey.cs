@@ -21,15 +21,15 @@ public class csEvent_5_2_tailKey : csEventObjectBase
 	{
 		if (_tag == "ACTION")
 		{
-			string stringData = this.mInfoController.GetStringData("Get_Item_TailKey_5_2");
+			string getTailKey = this.mInfoController.GetStringData("Get_Item_TailKey_5_2");
 			// The flag is empty until the key is taken and "Y" afterwards; any other value makes
 			// ACTION do nothing.
-			if (stringData == string.Empty)
+			if (getTailKey == string.Empty)
 			{
 				AudioController.Play("sound_4_122_hull_breach");
 				this.mPlayController.ShowMessagePopup(LO.String("text_5_2_19"), this, "Ask_Check");
 			}
-			else if (stringData == "Y")
+			else if (getTailKey == "Y")
 			{
 				AudioController.Play("sound_4_122_hull_breach");
 				this.mPlayController.ShowMessagePopup(LO.String("text_5_2_19"), this, "Ask_Die");
@@ -44,23 +44,23 @@ public class csEvent_5_2_tailKey : csEventObjectBase
 		}
 		else if (_tag == "Check")
 		{
-			string first = _info["RESULT"];
-			if (first == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				this.mPlayController.ShowMessagePopup(LO.String("text_5_2_18"), this, "AskGet");
 			}
 		}
 		else if (_tag == "AskGet")
 		{
-			List<string> list2 = new List<string>();
-			list2.Add(LO.SysString("sys_event_item_get"));
-			list2.Add(LO.SysString("sys_event_nothing"));
-			this.mPlayController.ShowActionPopup(list2, this, "Get");
+			List<string> list = new List<string>();
+			list.Add(LO.SysString("sys_event_item_get"));
+			list.Add(LO.SysString("sys_event_nothing"));
+			this.mPlayController.ShowActionPopup(list, this, "Get");
 		}
 		else if (_tag == "Get")
 		{
-			string first2 = _info["RESULT"];
-			if (first2 == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				// The flag is set before the delayed MonsterHand call, so the next inspection
 				// takes the "Ask_Die" route even if the player has moved away.
@@ -74,20 +74,19 @@ public class csEvent_5_2_tailKey : csEventObjectBase
 		}
 		else if (_tag == "CharDie")
 		{
-			csCharacterController component = this.mPlayController.mPlayerObject.GetComponent<csCharacterController>();
-			component.CharacterDie("Default", 0.5f);
+			this.mPlayController.mPlayerObject.GetComponent<csCharacterController>().CharacterDie("Default", 0.5f);
 		}
 		else if (_tag == "Ask_Die")
 		{
-			List<string> list3 = new List<string>();
-			list3.Add(LO.SysString("sys_event_confirmation"));
-			list3.Add(LO.SysString("sys_event_nothing"));
-			this.mPlayController.ShowActionPopup(list3, this, "GetAfterDie");
+			List<string> list = new List<string>();
+			list.Add(LO.SysString("sys_event_confirmation"));
+			list.Add(LO.SysString("sys_event_nothing"));
+			this.mPlayController.ShowActionPopup(list, this, "GetAfterDie");
 		}
 		else if (_tag == "GetAfterDie")
 		{
-			string first3 = _info["RESULT"];
-			if (first3 == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				this.MonsterHand();
 			}
@@ -96,15 +95,15 @@ public class csEvent_5_2_tailKey : csEventObjectBase
 
 	private void MonsterHand()
 	{
-		csCharacterController component = this.mPlayController.mPlayerObject.GetComponent<csCharacterController>();
-		Vector2 b = new Vector2(2f, 14f);
+		csCharacterController character = this.mPlayController.mPlayerObject.GetComponent<csCharacterController>();
+		Vector2 trapIndex = new Vector2(2f, 14f);
 		// Exact Vector2 equality, so the player's current index must match the whole-number cell
 		// exactly.
-		if (b == component.mCurrentIndex)
+		if (trapIndex == character.mCurrentIndex)
 		{
 			AudioController.Play("sound_1_26_cg");
 			this.mHandMonObject.SetActive(true);
-			component.CharacterDie("Default", 1.5f);
+			character.CharacterDie("Default", 1.5f);
 			// Tells the tile controller the player is dead so its own handling can react.
 			this.mTileController.mIsPlayerDeadMode = true;
 		}

@@ -43,8 +43,8 @@ public class csEvent_5_3_anithing : csEventObjectBase
 		}
 		else if (_tag == "Check")
 		{
-			string first = _info["RESULT"];
-			if (first == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				this.mPlayController.ShowCenterMessageSingle(LO.String(this.mTagMessage), this, string.Empty, "1");
 			}

@@ -27,8 +27,8 @@ public class csEvent_5_3_keyhole : csEventObjectBase
 		}
 		else if (_tag == "Check")
 		{
-			string first = _info["RESULT"];
-			if (first == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				this.mPlayController.ShowCenterMessageSingle(LO.String("text_5_3_2"), this, string.Empty, "1");
 			}
@@ -37,8 +37,8 @@ public class csEvent_5_3_keyhole : csEventObjectBase
 		// above have run; only the tag value decides which one acts.
 		if (_tag == "ITEMUSE")
 		{
-			string first = _info["ITEM"];
-			if (first == "item_5_2_whale_eye_key")
+			string item = _info["ITEM"];
+			if (item == "item_5_2_whale_eye_key")
 			{
 				AudioController.Play("sound_3_106_Button_Push");
 				// Using the key takes one away and sets three flags together, so checks elsewhere

@@ -19,11 +19,11 @@ public class csEvent_5_3_spitKey : csEventObjectBase
 	{
 		if (_tag == "ACTION")
 		{
-			string stringData = this.mInfoController.GetStringData("Map5_1_Password_Sucess");
-			if (stringData == "Y")
+			string passwordSuccess = this.mInfoController.GetStringData("Map5_1_Password_Sucess");
+			if (passwordSuccess == "Y")
 			{
-				string stringData2 = this.mInfoController.GetStringData("Get_Item_Spring_5_3");
-				if (stringData2 == string.Empty)
+				string getSpring = this.mInfoController.GetStringData("Get_Item_Spring_5_3");
+				if (getSpring == string.Empty)
 				{
 					this.mPlayController.ShowMessagePopup(LO.String("text_5_3_7"), this, "AskGet");
 				}
@@ -38,8 +38,8 @@ public class csEvent_5_3_spitKey : csEventObjectBase
 		}
 		else if (_tag == "Get")
 		{
-			string first = _info["RESULT"];
-			if (first == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				this.mInfoController.SetStringData("Get_Item_Spring_5_3", "Y");
 				this.mInfoController.AddItemCount("item_5_3_spring", "1");

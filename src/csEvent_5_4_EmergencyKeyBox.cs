@@ -22,8 +22,8 @@ public class csEvent_5_4_EmergencyKeyBox : csEventObjectBase
 		if (_tag == "ACTION")
 		{
 			AudioController.Play("sound_5_92_opening_a_small_metal_box_with_keys");
-			string stringData = this.mInfoController.GetStringData("GetEmergencyKey_5_4");
-			if (stringData == string.Empty)
+			string getEmergencyKey = this.mInfoController.GetStringData("GetEmergencyKey_5_4");
+			if (getEmergencyKey == string.Empty)
 			{
 				this.mPlayController.ShowMessagePopup(LO.String("text_5_4_4"), null, string.Empty);
 			}
@@ -36,8 +36,8 @@ public class csEvent_5_4_EmergencyKeyBox : csEventObjectBase
 		// to this chain.
 		if (_tag == "ITEMUSE")
 		{
-			string first = _info["ITEM"];
-			if (first == "item_5_2_claw_hammer")
+			string item = _info["ITEM"];
+			if (item == "item_5_2_claw_hammer")
 			{
 				AudioController.Play("sound_8_23_watch_drop");
 				this.mBrokenObject.SetActive(true);
@@ -60,8 +60,8 @@ public class csEvent_5_4_EmergencyKeyBox : csEventObjectBase
 		}
 		else if (_tag == "GetItem")
 		{
-			string first = _info["RESULT"];
-			if (first == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				// The hammer is used up only when the key is taken; declining leaves the box
 				// broken and the key visible, and no flag is set.

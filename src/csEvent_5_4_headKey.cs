@@ -18,8 +18,8 @@ public class csEvent_5_4_headKey : csEventObjectBase
 	{
 		if (_tag == "ACTION")
 		{
-			string stringData = this.mInfoController.GetStringData("Get_Item_HeadKey_5_4");
-			if (stringData == string.Empty)
+			string getHeadKey = this.mInfoController.GetStringData("Get_Item_HeadKey_5_4");
+			if (getHeadKey == string.Empty)
 			{
 				this.mPlayController.ShowMessagePopup(LO.String("text_5_4_8"), this, "AskGet");
 			}
@@ -33,8 +33,8 @@ public class csEvent_5_4_headKey : csEventObjectBase
 		}
 		else if (_tag == "GetItem")
 		{
-			string first = _info["RESULT"];
-			if (first == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				// The scene object is hidden in the same step the flag is set, so both stay in
 				// step.

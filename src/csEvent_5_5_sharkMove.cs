@@ -58,10 +58,10 @@ public class csEvent_5_5_sharkMove : MonoBehaviour
 			// The step length is time multiplied by speed; for example, a speed of 2 at 60 fps
 			// moves about 0.033 units per frame.
 			base.gameObject.transform.position = Vector2.MoveTowards(base.gameObject.transform.position, this.mTargetPos, Time.deltaTime * this.mSpeed);
-			float num = Vector2.Distance(base.gameObject.transform.position, this.mTargetPos);
+			float targetDistance = Vector2.Distance(base.gameObject.transform.position, this.mTargetPos);
 			// The 0.1 tolerance allows for float error in the arrival check; the shark then turns
 			// and sets the matching facing trigger.
-			if (num < 0.1f)
+			if (targetDistance < 0.1f)
 			{
 				this.mReturn = !this.mReturn;
 				if (this.mReturn)
@@ -73,10 +73,10 @@ public class csEvent_5_5_sharkMove : MonoBehaviour
 					this.mThisAnimator.SetTrigger(this.Direction[1]);
 				}
 			}
-			float num2 = Vector2.Distance(base.gameObject.transform.position, this.mCharPos);
+			float charDistance = Vector2.Distance(base.gameObject.transform.position, this.mCharPos);
 			// Contact is a distance below 0.3 units, checked on every frame while isPlay is true,
 			// so CharacterDie can be called again on later frames.
-			if (num2 < 0.3f)
+			if (charDistance < 0.3f)
 			{
 				this.mCharController.CharacterDie("Default", 0.5f);
 			}

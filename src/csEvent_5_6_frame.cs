@@ -41,13 +41,13 @@ public class csEvent_5_6_frame : csEventObjectBase
 		}
 		if (_tag == "ITEMUSE")
 		{
-			string first = _info["ITEM"];
-			if (first == "item_5_1_poison_knife")
+			string item = _info["ITEM"];
+			if (item == "item_5_1_poison_knife")
 			{
 				// The flag name includes the map index; for example, mMapIndex 7 gives
 				// "Used_Poison_5_7", so each frame keeps its own record.
-				string stringData = this.mInfoController.GetStringData("Used_Poison_5_" + this.mMapIndex.ToString());
-				if (stringData == string.Empty)
+				string usedPoison = this.mInfoController.GetStringData("Used_Poison_5_" + this.mMapIndex.ToString());
+				if (usedPoison == string.Empty)
 				{
 					AudioController.Play("sound_5_99_girl_scream_1");
 					this.mPlayController.ShowCenterMessageSingle(LO.String("text_5_5_19"), this, string.Empty, "2");

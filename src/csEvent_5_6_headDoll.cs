@@ -18,8 +18,8 @@ public class csEvent_5_6_headDoll : csEventObjectBase
 	{
 		if (_tag == "ACTION")
 		{
-			string stringData = this.mInfoController.GetStringData("Get_Item_HeadDoll_5_6");
-			if (stringData == string.Empty)
+			string getHeadDoll = this.mInfoController.GetStringData("Get_Item_HeadDoll_5_6");
+			if (getHeadDoll == string.Empty)
 			{
 				this.mPlayController.ShowMessagePopup(LO.String("text_5_8_1"), this, "AskGet");
 			}
@@ -33,20 +33,20 @@ public class csEvent_5_6_headDoll : csEventObjectBase
 		}
 		else if (_tag == "Get")
 		{
-			string first;
+			string result;
 			// A null info or a missing RESULT counts as confirmation, unlike the other pickups,
 			// which index RESULT directly.
-			if (_info == null || !_info.TryGetValue("RESULT", out first) || first == "0")
+			if (_info == null || !_info.TryGetValue("RESULT", out result) || result == "0")
 			{
 				this.mHeadObject.SetActive(false);
 				this.mInfoController.SetStringData("Get_Item_HeadDoll_5_6", "Y");
 				this.mInfoController.AddItemCount("item_5_8_doll_head", "1");
 				this.mInfoController.SetItemDiable("item_5_8_doll_head");
-				string text = this.mInfoController.GetStringData("DollCount");
+				string dollCount = this.mInfoController.GetStringData("DollCount");
 				// DollCount is a tally whose length grows by one with each part; for example, "YY"
 				// after two parts.
-				text += "Y";
-				this.mInfoController.SetStringData("DollCount", text);
+				dollCount += "Y";
+				this.mInfoController.SetStringData("DollCount", dollCount);
 			}
 		}
 	}

@@ -26,9 +26,9 @@ public class csEvent_5_7_anemone : csEventObjectBase
 		}
 		else if (_tag == "AskCheck")
 		{
-			string stringData = this.mInfoController.GetStringData("Get_Item_ArmsDoll_5_7");
+			string getArmsDoll = this.mInfoController.GetStringData("Get_Item_ArmsDoll_5_7");
 			// Once the arms are taken, the "AskCheck" step does nothing, which ends the chain.
-			if (stringData == string.Empty)
+			if (getArmsDoll == string.Empty)
 			{
 				List<string> list = new List<string>();
 				list.Add(LO.SysString("sys_event_confirmation"));
@@ -38,23 +38,23 @@ public class csEvent_5_7_anemone : csEventObjectBase
 		}
 		else if (_tag == "Check")
 		{
-			string first = _info["RESULT"];
-			if (first == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				this.mPlayController.ShowMessagePopup(LO.String("text_5_5_4"), this, "AskGet");
 			}
 		}
 		else if (_tag == "AskGet")
 		{
-			List<string> list2 = new List<string>();
-			list2.Add(LO.SysString("sys_event_item_get"));
-			list2.Add(LO.SysString("sys_event_nothing"));
-			this.mPlayController.ShowActionPopup(list2, this, "Get");
+			List<string> list = new List<string>();
+			list.Add(LO.SysString("sys_event_item_get"));
+			list.Add(LO.SysString("sys_event_nothing"));
+			this.mPlayController.ShowActionPopup(list, this, "Get");
 		}
 		else if (_tag == "Get")
 		{
-			string first2 = _info["RESULT"];
-			if (first2 == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				this.mInfoController.SetStringData("Map_5_7_Satrt_Ani", "Y");
 				AudioController.Play("sound_5_95_sodacan_open_severalsample");
@@ -67,15 +67,14 @@ public class csEvent_5_7_anemone : csEventObjectBase
 				this.mPlayController.ShowTimerResume(this, "CharDie");
 				this.mStandObject.SetActive(false);
 				this.mBloodObject.SetActive(true);
-				string text = this.mInfoController.GetStringData("DollCount");
-				text += "Y";
-				this.mInfoController.SetStringData("DollCount", text);
+				string dollCount = this.mInfoController.GetStringData("DollCount");
+				dollCount += "Y";
+				this.mInfoController.SetStringData("DollCount", dollCount);
 			}
 		}
 		else if (_tag == "CharDie")
 		{
-			csCharacterController component = this.mPlayController.mPlayerObject.GetComponent<csCharacterController>();
-			component.CharacterDie("Default", 0.5f);
+			this.mPlayController.mPlayerObject.GetComponent<csCharacterController>().CharacterDie("Default", 0.5f);
 		}
 	}
 }

@@ -47,8 +47,8 @@ public class csEvent_5_7_anything : csEventObjectBase
 		}
 		else if (_tag == "Check")
 		{
-			string first = _info["RESULT"];
-			if (first == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				if (this.mIndex_num == 0)
 				{

@@ -23,8 +23,8 @@ public class csEvent_5_8_anything : csEventObjectBase
 		{
 			if (this.mIndex_num == 0)
 			{
-				string stringData = this.mInfoController.GetStringData("Get_Item_BodyDoll_5_8");
-				if (stringData == string.Empty)
+				string getBodyDoll = this.mInfoController.GetStringData("Get_Item_BodyDoll_5_8");
+				if (getBodyDoll == string.Empty)
 				{
 					AudioController.Play("sound_5_96_acclivity_jellyfish");
 					this.mPlayController.ShowMessagePopup(LO.String("text_5_7_6"), this, "Ask_Check");
@@ -61,15 +61,15 @@ public class csEvent_5_8_anything : csEventObjectBase
 		}
 		else if (_tag == "Check")
 		{
-			string first = _info["RESULT"];
-			if (first == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				if (this.mIndex_num == 0)
 				{
 					// "Used_Item_Spring" is set by the music box when the spring is used; until
 					// then, confirming here is fatal.
-					string stringData = this.mInfoController.GetStringData("Used_Item_Spring");
-					if (stringData == "Y")
+					string usedSpring = this.mInfoController.GetStringData("Used_Item_Spring");
+					if (usedSpring == "Y")
 					{
 						this.mPlayController.ShowMessagePopup(LO.String("text_5_7_3"), this, "AskGet");
 					}
@@ -78,8 +78,7 @@ public class csEvent_5_8_anything : csEventObjectBase
 						// A red tint and a screen shake happen before death, for the death effect.
 						this.mPlayController.SetEnableShadowColor(true, new Color(0.5f, 0f, 0f, 1f));
 						this.mPlayController.ShakeScreen(false);
-						csCharacterController component = this.mPlayController.mPlayerObject.GetComponent<csCharacterController>();
-						component.CharacterDie("Default", 0.5f);
+						this.mPlayController.mPlayerObject.GetComponent<csCharacterController>().CharacterDie("Default", 0.5f);
 					}
 				}
 				else
@@ -90,23 +89,23 @@ public class csEvent_5_8_anything : csEventObjectBase
 		}
 		else if (_tag == "AskGet")
 		{
-			List<string> list2 = new List<string>();
-			list2.Add(LO.SysString("sys_event_item_get"));
-			list2.Add(LO.SysString("sys_event_nothing"));
-			this.mPlayController.ShowActionPopup(list2, this, "Get");
+			List<string> list = new List<string>();
+			list.Add(LO.SysString("sys_event_item_get"));
+			list.Add(LO.SysString("sys_event_nothing"));
+			this.mPlayController.ShowActionPopup(list, this, "Get");
 		}
 		else if (_tag == "Get")
 		{
-			string first2 = _info["RESULT"];
-			if (first2 == "0")
+			string result = _info["RESULT"];
+			if (result == "0")
 			{
 				this.mInfoController.SetStringData("Get_Item_BodyDoll_5_8", "Y");
 				this.mInfoController.AddItemCount("item_5_7_doll_body", "1");
 				this.mInfoController.SetItemDiable("item_5_7_doll_body");
 				// Appends to the shared DollCount tally, in the same way as the other doll parts.
-				string text = this.mInfoController.GetStringData("DollCount");
-				text += "Y";
-				this.mInfoController.SetStringData("DollCount", text);
+				string dollCount = this.mInfoController.GetStringData("DollCount");
+				dollCount += "Y";
+				this.mInfoController.SetStringData("DollCount", dollCount);
 			}
 		}
 	}

@@ -19,13 +19,13 @@ public class csEvent_5_8_musicbox : csEventObjectBase
 	{
 		if (_tag == "ACTION")
 		{
-			string stringData = this.mInfoController.GetStringData("Used_Item_Spring");
-			if (stringData == string.Empty)
+			string usedSpring = this.mInfoController.GetStringData("Used_Item_Spring");
+			if (usedSpring == string.Empty)
 			{
 				AudioController.Play("sound_5_97_nivea_box2");
 				this.mPlayController.ShowMessagePopup(LO.String("text_5_7_8"), this, string.Empty);
 			}
-			else if (stringData == "Y")
+			else if (usedSpring == "Y")
 			{
 				AudioController.Play("sound_5_97_nivea_box2");
 				this.mPlayController.ShowMessagePopup(LO.String("text_5_7_9"), this, string.Empty);
@@ -33,13 +33,13 @@ public class csEvent_5_8_musicbox : csEventObjectBase
 		}
 		if (_tag == "ITEMUSE")
 		{
-			string text = _info["ITEM"];
-			if (text == "item_5_3_spring")
+			string item = _info["ITEM"];
+			if (item == "item_5_3_spring")
 			{
 				AudioController.Play("sound_5_81_music_box_recovery");
-				this.mInfoController.SubItemCount(text, "1");
+				this.mInfoController.SubItemCount(item, "1");
 				// The flag name is built from the item id, giving "UsedKeyCheck_item_5_3_spring".
-				this.mInfoController.SetStringData("UsedKeyCheck_" + text, "Y");
+				this.mInfoController.SetStringData("UsedKeyCheck_" + item, "Y");
 				this.mInfoController.SetStringData("Used_Item_Spring", "Y");
 				this.mPlayController.ShowMessagePopup(LO.String("text_5_7_1"), null, string.Empty);
 				csBGMManager.GetInstance().PlayBGM("BGM_floor_B4_Renich_Rola_Z_music_box");

@@ -30,11 +30,11 @@ public class csEvent_5_9_legsDoll : csEventObjectBase
 		}
 		else if(_tag == "AskGet")
 		{	
-			List<string> t_premap = new List<string>();
-			t_premap.Add(LO.SysString("sys_event_confirmation"));
-			t_premap.Add(LO.SysString("sys_event_nothing"));
+			List<string> t_list = new List<string>();
+			t_list.Add(LO.SysString("sys_event_confirmation"));
+			t_list.Add(LO.SysString("sys_event_nothing"));
 			
-			mPlayController.ShowActionPopup(t_premap, this, "Get");
+			mPlayController.ShowActionPopup(t_list, this, "Get");
 		}
 		else if(_tag == "Get")
 		{
@@ -49,10 +49,10 @@ public class csEvent_5_9_legsDoll : csEventObjectBase
 				mInfoController.AddItemCount("item_5_6_doll_legs", "1");
 				mInfoController.SetItemDiable("item_5_6_doll_legs");
 				
-				string legsDoll = mInfoController.GetStringData("DollCount");
+				string dollCount = mInfoController.GetStringData("DollCount");
 				// DollCount grows by one "Y" per doll found, so its length counts collected dolls.
-				legsDoll += "Y";
-				mInfoController.SetStringData("DollCount", legsDoll);
+				dollCount += "Y";
+				mInfoController.SetStringData("DollCount", dollCount);
 			}
 		}
 	}

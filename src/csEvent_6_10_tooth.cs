@@ -30,11 +30,11 @@ public class csEvent_6_10_tooth : csEventObjectBase {
 		}
 		else if(_tag == "EVENT_1")
 		{
-			List<string> t_premap = new List<string>();
-			t_premap.Add(LO.SysString("sys_event_item_get"));
-			t_premap.Add(LO.SysString("sys_event_nothing"));
+			List<string> t_list = new List<string>();
+			t_list.Add(LO.SysString("sys_event_item_get"));
+			t_list.Add(LO.SysString("sys_event_nothing"));
 			
-			mPlayController.ShowActionPopup(t_premap, this, "EVENT_2");			
+			mPlayController.ShowActionPopup(t_list, this, "EVENT_2");			
 		}
 		else if(_tag == "EVENT_2")
 		{
@@ -55,10 +55,10 @@ public class csEvent_6_10_tooth : csEventObjectBase {
 		bool t_state = mInfoController.ItemEnableGetState("item_6_10_ancient_fish_molar");
 		mToothObject.SetActive(t_state);
 		
-		csTileInfo mTileinfo = this.gameObject.GetComponent<csTileInfo>();
+		csTileInfo t_tile_info = this.gameObject.GetComponent<csTileInfo>();
 		
 		// Once the molar is taken the tile becomes walkable and stops firing its event.
-		mTileinfo.mEnableMove = !t_state;
-		mTileinfo.mHaveEvent = t_state;
+		t_tile_info.mEnableMove = !t_state;
+		t_tile_info.mHaveEvent = t_state;
 	}
 }

@@ -30,11 +30,11 @@ public class csEvent_6_11_key : csEventObjectBase {
 		}
 		else if(_tag == "EVENT_1")
 		{
-			List<string> t_premap = new List<string>();
-			t_premap.Add(LO.SysString("sys_event_item_get"));
-			t_premap.Add(LO.SysString("sys_event_nothing"));
+			List<string> t_list = new List<string>();
+			t_list.Add(LO.SysString("sys_event_item_get"));
+			t_list.Add(LO.SysString("sys_event_nothing"));
 			
-			mPlayController.ShowActionPopup(t_premap, this, "EVENT_2");			
+			mPlayController.ShowActionPopup(t_list, this, "EVENT_2");			
 		}
 		else if(_tag == "EVENT_2")
 		{
@@ -56,7 +56,7 @@ public class csEvent_6_11_key : csEventObjectBase {
 	
 	public void RefreshState()
 	{
-		csTileInfo mTileInfo = this.gameObject.GetComponent<csTileInfo>();
+		csTileInfo t_tile_info = this.gameObject.GetComponent<csTileInfo>();
 		
 		string t_key_show = mInfoController.GetStringData("Event_6_11_Key_Showed");		
 		bool t_state = mInfoController.ItemEnableGetState("item_6_11_unconsciousness_key_1");		
@@ -66,14 +66,14 @@ public class csEvent_6_11_key : csEventObjectBase {
 		if(t_key_show == "Y" && t_state == true)
 		{
 			mKeyObject.SetActive(true);
-			mTileInfo.mEnableMove = false;
-			mTileInfo.mHaveEvent = true;
+			t_tile_info.mEnableMove = false;
+			t_tile_info.mHaveEvent = true;
 		}
 		else
 		{
 			mKeyObject.SetActive(false);	
-			mTileInfo.mEnableMove = true;
-			mTileInfo.mHaveEvent = false;
+			t_tile_info.mEnableMove = true;
+			t_tile_info.mHaveEvent = false;
 		}
 		
 		

@@ -38,11 +38,11 @@ public class csEvent_6_2_gargoyl : csEventObjectBase {
 		}
 		else if(_tag == "EVENT_1")
 		{
-			List<string> t_premap = new List<string>();
-			t_premap.Add(LO.SysString("sys_event_item_get"));
-			t_premap.Add(LO.SysString("sys_event_nothing"));
+			List<string> t_list = new List<string>();
+			t_list.Add(LO.SysString("sys_event_item_get"));
+			t_list.Add(LO.SysString("sys_event_nothing"));
 			
-			mPlayController.ShowActionPopup(t_premap, this, "EVENT_2");			
+			mPlayController.ShowActionPopup(t_list, this, "EVENT_2");			
 		}
 		else if(_tag == "EVENT_2")
 		{

@@ -18,9 +18,9 @@ public class csEvent_6_5_monster : csEventObjectBase {
 	{
 		base.CustomUpdate();
 		
-		float mDistance = Vector2.Distance(this.gameObject.transform.position, mCharController.gameObject.transform.position);
+		float distance = Vector2.Distance(this.gameObject.transform.position, mCharController.gameObject.transform.position);
 		
-		if(mDistance < 0.5f)
+		if(distance < 0.5f)
 		{
 			mCharController.CharacterDie("Default", 0.5f);
 		}

@@ -44,8 +44,8 @@ public class csEvent_6_6_monster : csEventObjectBase
 
         if( mIsAttackMode == true )
         { 
-            float offset = Vector2.Distance(mPlayerObject.transform.position, gameObject.transform.position); 
-            if( offset < mDistanceOffset )
+            float distance = Vector2.Distance(mPlayerObject.transform.position, gameObject.transform.position); 
+            if( distance < mDistanceOffset )
             {
                 AudioController.Play ("sound_5_93_melting" );
                 mCharController.CharacterDie( "Default", 0.5f);

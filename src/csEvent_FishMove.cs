@@ -59,10 +59,10 @@ public class csEvent_FishMove : MonoBehaviour {
 			this.gameObject.transform.position = Vector2.MoveTowards(this.gameObject.transform.position, this.mTargetPos, 
 				Time.deltaTime * mSpeed);
 						
-			float mDistance = Vector2.Distance(this.gameObject.transform.position, this.mTargetPos);
+			float targetDistance = Vector2.Distance(this.gameObject.transform.position, this.mTargetPos);
 			
 			// Within 0.1 units counts as arrival and flips the leg.
-			if(mDistance < 0.1f)
+			if(targetDistance < 0.1f)
 			{					
 				mReturn = !this.mReturn;
 				
@@ -80,9 +80,9 @@ public class csEvent_FishMove : MonoBehaviour {
 			// mCurrentIndex_y.
 			if(mCurrentIndex_y == mCharController.mCurrentIndex.y)
 			{
-				float mDistance2 = Vector2.Distance(this.gameObject.transform.position, mCharPos);
+				float charDistance = Vector2.Distance(this.gameObject.transform.position, mCharPos);
 			
-				if(mDistance2 < 0.25f)
+				if(charDistance < 0.25f)
 				{					
 					mCharController.CharacterDie("Default", 0.5f);
 				}

@@ -82,8 +82,8 @@ public class csEvent_Map_5_1_CharMoveSpeed : csEventReceiver
 		
 		AudioController.Play("sound_1_06_sting");
 						
-		csCameraTracking mCameraTracking = mTileController.mPlayController.mPlayerCamera.GetComponent<csCameraTracking>();
-		mCameraTracking.ChangeTarget(mMonsterEye,
+		csCameraTracking cameraTracking = mTileController.mPlayController.mPlayerCamera.GetComponent<csCameraTracking>();
+		cameraTracking.ChangeTarget(mMonsterEye,
 				20.0f, this, "Camera_Target_Changed_1");
 	}
 	
@@ -93,8 +93,8 @@ public class csEvent_Map_5_1_CharMoveSpeed : csEventReceiver
 		
 		if(_tag == "Camera_Target_Changed_1")
 		{
-			csCameraTracking mCameraTracking = mTileController.mPlayController.mPlayerCamera.GetComponent<csCameraTracking>();
-			mCameraTracking.ChangeCameraSize(0.4f, 4f, this, "CameraSizeChanged");
+			csCameraTracking cameraTracking = mTileController.mPlayController.mPlayerCamera.GetComponent<csCameraTracking>();
+			cameraTracking.ChangeCameraSize(0.4f, 4f, this, "CameraSizeChanged");
 		}
 		else if(_tag == "CameraSizeChanged")
 		{

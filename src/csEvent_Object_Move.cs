@@ -36,10 +36,10 @@ public class csEvent_Object_Move : MonoBehaviour
 			if( mMapIndex_ == 8 ) // STING
 			{
 				this.gameObject.transform.position = Vector2.MoveTowards( this.gameObject.transform.position,mTarget_Char.transform.position, Time.deltaTime * mStingSpeed );
-				float _dis = Vector2.Distance( this.gameObject.transform.position, mTarget_Char.transform.position);
+				float distance = Vector2.Distance( this.gameObject.transform.position, mTarget_Char.transform.position);
 				// 0.1 units counts as contact, since MoveTowards could otherwise take a long time
 				// to close the last gap.
-				if( _dis <= 0.1f )
+				if( distance <= 0.1f )
 				{
 					this.gameObject.transform.position = mStartPos;
 					this.gameObject.SetActive( false );
@@ -49,8 +49,8 @@ public class csEvent_Object_Move : MonoBehaviour
 			else if(mMapIndex_ == 2 )
 			{
 				this.gameObject.transform.position = Vector2.MoveTowards( this.gameObject.transform.position,mTarget_Char.transform.position, Time.deltaTime * mSnakeSpeed );
-				float _dis = Vector2.Distance( this.gameObject.transform.position, mTarget_Char.transform.position);
-				if( _dis <= 0.1f )
+				float distance = Vector2.Distance( this.gameObject.transform.position, mTarget_Char.transform.position);
+				if( distance <= 0.1f )
 				{
 					// The snake keeps running and sends this tag on every frame while in range,
 					// until something else stops it.

@@ -24,8 +24,7 @@ public class csEvent_ReBreath : csEventObjectBase {
 		}
 		else if(_tag == "CharDie")
 		{
-			csCharacterController mChar = mPlayController.mPlayerObject.GetComponent<csCharacterController>();
-			mChar.CharacterDie("Default", 0.5f);
+			mPlayController.mPlayerObject.GetComponent<csCharacterController>().CharacterDie("Default", 0.5f);
 		}
 	}
 }

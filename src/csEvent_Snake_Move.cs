@@ -87,12 +87,12 @@ public class csEvent_Snake_Move : MonoBehaviour {
 						}	
 					}
 					
-					float dis = Vector2.Distance(gameObject.transform.position, CheckPos_White);
-					float dis2 = Vector2.Distance(gameObject.transform.position, CheckPos_Red);
+					float whiteDistance = Vector2.Distance(gameObject.transform.position, CheckPos_White);
+					float redDistance = Vector2.Distance(gameObject.transform.position, CheckPos_Red);
 					
-					if (dis < 0.1f)
+					if (whiteDistance < 0.1f)
 						mSpeed *= -1;
-					if (dis2 < 0.1f)
+					if (redDistance < 0.1f)
 					{
 						if (mSpeed < 0)
 						{
@@ -151,19 +151,19 @@ public class csEvent_Snake_Move : MonoBehaviour {
 				// Movement stops while the snake is within 0.1 of the player.
 				if (distance > 0.1f)
 				{
-					float dis = Vector2.Distance(gameObject.transform.position, mTargetPos);
+					float targetDistance = Vector2.Distance(gameObject.transform.position, mTargetPos);
 					
 					gameObject.transform.position = Vector2.MoveTowards(gameObject.transform.position, mTargetPos, Time.deltaTime * mSpeed);
 					
-					if (dis < 0.1f)
+					if (targetDistance < 0.1f)
 					{
 						// On reaching the target it returns at speed 1. At the start point it
 						// deactivates and resets Onec_, so the next activation dashes again.
 						mTargetPos = mStartPos;
 						mSpeed = 1f;
 						
-						float dis2 = Vector2.Distance(gameObject.transform.position, mStartPos);
-						if (dis2 < 0.1f)
+						float startDistance = Vector2.Distance(gameObject.transform.position, mStartPos);
+						if (startDistance < 0.1f)
 						{
 							gameObject.SetActive(false);
 							Onec_ = false;

@@ -17,7 +17,6 @@ public class csEvent_Tantacle : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other)
     { 
 		Debug.Log("DIE");
-		csCharacterController mChar = mTileController.mPlayerObject.GetComponent<csCharacterController>();
-		mChar.CharacterDie("Default", 0.5f);
+		mTileController.mPlayerObject.GetComponent<csCharacterController>().CharacterDie("Default", 0.5f);
     }	
 }

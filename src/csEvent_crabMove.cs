@@ -54,9 +54,9 @@ public class csEvent_crabMove : MonoBehaviour {
 			this.gameObject.transform.position = Vector2.MoveTowards(this.gameObject.transform.position, this.mTargetPos, 
 				Time.deltaTime * mSpeed);
 						
-			float mDistance = Vector2.Distance(this.gameObject.transform.position, this.mTargetPos);
+			float targetDistance = Vector2.Distance(this.gameObject.transform.position, this.mTargetPos);
 			
-			if(mDistance < 0.1f)
+			if(targetDistance < 0.1f)
 			{					
 				mReturn = !this.mReturn;
 				
@@ -83,9 +83,9 @@ public class csEvent_crabMove : MonoBehaviour {
 				}
 			}
 			
-			float mDistance2 = Vector2.Distance(this.gameObject.transform.position, mCharPos);
+			float charDistance = Vector2.Distance(this.gameObject.transform.position, mCharPos);
 			
-			if(mDistance2 < 0.3f)
+			if(charDistance < 0.3f)
 			{					
 				mCharController.CharacterDie("Default", 0.5f);
 			}
