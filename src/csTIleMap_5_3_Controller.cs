@@ -53,11 +53,11 @@ public class csTIleMap_5_3_Controller : csEventTileMapBase
             mTile_11_14_event.mEventState = "UNLOCK";
 
 
-            string clearTile5_2 = mInfoController.GetStringData("Get_Item_Spring_5_3");
+            string isGetSpring = mInfoController.GetStringData("Get_Item_Spring_5_3");
 
             // The key is spat out only until the spring item is taken, so the sound plays once per
             // pickup cycle.
-            if (clearTile5_2 == string.Empty)
+            if (isGetSpring == string.Empty)
             {
                 AudioController.Play("sound_5_91_spit2");
                 mSpitKey.SetTrigger("spit");
@@ -80,11 +80,11 @@ public class csTIleMap_5_3_Controller : csEventTileMapBase
         //숨쉬고있으면 
         if (breathMode == "Y")
         {
-            string m_timeCount = mInfoController.GetStringData("TileMap_5_TimeCount");
+            string timeCount = mInfoController.GetStringData("TileMap_5_TimeCount");
             // Breath mode assumes a saved count; an empty or non-numeric value makes int.Parse
             // throw and stops the rest of the setup.
-            int m_count = int.Parse(m_timeCount);
-            mPlayController.ShowTimerUI(m_count, this, "CharDie");
+            int count = int.Parse(timeCount);
+            mPlayController.ShowTimerUI(count, this, "CharDie");
            
         }
 
@@ -95,9 +95,9 @@ public class csTIleMap_5_3_Controller : csEventTileMapBase
 
     void TimerSetString()
     {
-        int mount = mPlayController.mTimerUIController.GetCurrentCount();
+        int count = mPlayController.mTimerUIController.GetCurrentCount();
 
-        mInfoController.SetStringData("TileMap_5_TimeCount", mount.ToString());
+        mInfoController.SetStringData("TileMap_5_TimeCount", count.ToString());
     }
 
 
@@ -109,9 +109,9 @@ public class csTIleMap_5_3_Controller : csEventTileMapBase
         CancelInvoke("TimerSetString");
 
 
-        int mount = mPlayController.mTimerUIController.GetCurrentCount();
+        int count = mPlayController.mTimerUIController.GetCurrentCount();
 
-        mInfoController.SetStringData("TileMap_5_TimeCount", mount.ToString());
+        mInfoController.SetStringData("TileMap_5_TimeCount", count.ToString());
 
     }
 

@@ -26,8 +26,8 @@ public class csTileMap_1_1_Controller : csEventTileMapBase
 
     public override void CustomStart()
     {
-        string bossmap = mInfoController.GetStringData("Tilemap_1_1");
-        if (bossmap == string.Empty)
+        string mapVisited = mInfoController.GetStringData("Tilemap_1_1");
+        if (mapVisited == string.Empty)
         {
             mInfoController.SetStringData("Tilemap_1_1", "Y");
         }
@@ -140,8 +140,8 @@ public class csTileMap_1_1_Controller : csEventTileMapBase
         if (cafeBearEventEnd == "Y" && allMapFootMonster == string.Empty)
         {
             // A save flag keeps this centre message to a single showing across reloads.
-            string checkChk = mInfoController.GetStringData("text_1_1_38_Load" );
-            if( checkChk == string.Empty )
+            string messageShown = mInfoController.GetStringData("text_1_1_38_Load" );
+            if( messageShown == string.Empty )
             {
                 mPlayController.ShowCenterMessageSingle(LO.String("text_1_1_38"), this, string.Empty, "2");
                 mInfoController.SetStringData("text_1_1_38_Load", "Y" );
@@ -252,8 +252,8 @@ public class csTileMap_1_1_Controller : csEventTileMapBase
             string cafeBearEventEnd = mInfoController.GetStringData("CafeBearEventEnd");
             if (cafeBearEventEnd == "Y")
             {
-                string allChk = mInfoController.GetStringData("FootMonsterDie");
-                if (allChk == string.Empty)
+                string footMonsterDie = mInfoController.GetStringData("FootMonsterDie");
+                if (footMonsterDie == string.Empty)
                 {
                     base.Invoke("CreateMonsterFoot", 1f);
                     mInfoController.SetStringData("AllMapFootMonster", "Y");

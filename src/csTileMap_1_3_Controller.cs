@@ -73,8 +73,8 @@ public class csTileMap_1_3_Controller : csEventTileMapBase {
 				Invoke("CreateMonsterFoot",1f);
 
 				csTileInfo mTileInfo = mTile_Man_Toilet_Object.GetComponent<csTileInfo>();
-				csItemHaveEvent mYardEvent = mTile_Man_Toilet_Object.GetComponent<csItemHaveEvent>();
-				mYardEvent.mEventType = "DOOR";
+				csItemHaveEvent mManToiletEvent = mTile_Man_Toilet_Object.GetComponent<csItemHaveEvent>();
+				mManToiletEvent.mEventType = "DOOR";
 				mTileInfo.mEnableMove = false;
 
 				mTile_Girl_Toilet_event.mEventState = "LOCK";
@@ -86,12 +86,12 @@ public class csTileMap_1_3_Controller : csEventTileMapBase {
 	public override void Listener (string _tag = "", Dictionary<string, string> _info = null)
 	{
 		if(_tag == "BROKENVASE") {
-			string mStatueOneData = mInfoController.GetStringData("STAGE_ONE_COMPLETION_DOOR_LOCK");
+			string stageOneDoorData = mInfoController.GetStringData("STAGE_ONE_COMPLETION_DOOR_LOCK");
 			string mBrokenVaseStateData = mInfoController.GetStringData("BROKENVASE");
 
 			// The vase breaks only once, and only after the stage-one door flag is "Y". Saving "Y"
 			// makes CustomStart restore the broken state later.
-			if(mBrokenVaseStateData == string.Empty && mStatueOneData == "Y") {
+			if(mBrokenVaseStateData == string.Empty && stageOneDoorData == "Y") {
 				AudioController.Play("sound_7_10_broken_vase");
 				mOriginalVaseObject.SetActive(false);
 				mBrokenVaseObject.SetActive(true);

@@ -94,10 +94,10 @@ public class csTileMap_1_4_Controller : csEventTileMapBase
 
         if (_tag == "MIRRORBROKEN")
         {
-            string smileCheckString = mInfoController.GetStringData("Map_1_4_Library_Key");
+            string keyGetCheckString = mInfoController.GetStringData("Map_1_4_Library_Key");
 
             // The mirror can only break after the library key has been taken.
-            if (smileCheckString == "Y")
+            if (keyGetCheckString == "Y")
             {
                 AudioController.Play("sound_1_07_broken_mirror");
                 mBrokenMirrorObj.SetActive(true);

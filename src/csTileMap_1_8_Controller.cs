@@ -32,7 +32,7 @@ public class csTileMap_1_8_Controller : csEventTileMapBase
 
 	public csItemHaveEvent mTile_5_0_Event;
 
-	private bool Monster_test;
+	private bool mMoveCompletion;
 
 	public List<GameObject> MonsterMoveObject = new List<GameObject>();
 
@@ -91,13 +91,13 @@ public class csTileMap_1_8_Controller : csEventTileMapBase
 				tTile_4_12_info.mEnableMove = true;
 				tTile_4_12_info.mHaveEvent = false;
 				
-				string tINFO_ONE_COMPLETION_TEXT = mInfoController.GetStringData("CafeBearEventEnd");
+				string tCafeBearEventEnd = mInfoController.GetStringData("CafeBearEventEnd");
 				
 				// While CafeBearEventEnd is empty the bear still stands and tile 4_12 stays
 				// walkable. "Y" restores the same fallen state that BEARFALL sets.
-				if (tINFO_ONE_COMPLETION_TEXT == string.Empty) {
+				if (tCafeBearEventEnd == string.Empty) {
 					mTile_4_12_info.mEnableMove = true;
-				} else if (tINFO_ONE_COMPLETION_TEXT == "Y")
+				} else if (tCafeBearEventEnd == "Y")
 				{
 					mTile_4_12_info.mEnableMove = false;
 					mFallBearObject.SetActive (true);
@@ -174,13 +174,13 @@ public class csTileMap_1_8_Controller : csEventTileMapBase
 		// Until MoveCompletion arrives, MonsterStart freezes the player with keypad off and speed
 		// 0, and shows a message instead of starting the exit path.
 		if (_tag == "MoveCompletion") {
-			Monster_test = true;
+			mMoveCompletion = true;
 		}
 
 
 
 		if (_tag == "MonsterStart") {
-			if(Monster_test) {
+			if(mMoveCompletion) {
 				// mFootMonsterObject is set only by CreateMonsterFoot, so these tags must not
 				// arrive before the monster exists.
 				if(Mon_Nav == null) {
@@ -191,7 +191,7 @@ public class csTileMap_1_8_Controller : csEventTileMapBase
 				// 0, 1, 2, 1, 3, 4, 5 through MonMove_1 to MonMove_7, so MonsterMoveObject needs
 				// at least six entries.
 				Mon_Nav.MoveToCurrentPos(MonsterMoveObject[0],this,"MonMove_1");
-			} else if (!Monster_test) {
+			} else if (!mMoveCompletion) {
 				mPlayController.SettingEnableKeyPad(false);
 				mPlayController.HideKeyPad();
 				mCharController.SetCharAnimStateCompulsionDirection("idle");

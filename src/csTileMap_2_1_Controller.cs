@@ -47,9 +47,9 @@ public class csTileMap_2_1_Controller : csEventTileMapBase
 			mDownDoor.mEventState = "LOCK";
 		}
 
-		bool aBackGround = mInfoController.ItemEnableGetState("item_2_6_tape");
+		bool aTapeEnable = mInfoController.ItemEnableGetState("item_2_6_tape");
 		// The blood decal shows only while the tape item is not yet enabled.
-		mBloodObject.SetActive(!aBackGround);
+		mBloodObject.SetActive(!aTapeEnable);
 	}
 
 	void Update()
@@ -64,8 +64,8 @@ public class csTileMap_2_1_Controller : csEventTileMapBase
 		// so a repeat pass does nothing.
 		if (_tag == "PASS_1ST") {
 			string aUsed = mInfoController.GetStringData ("TileMap_2_1_EyeUsed_1");
-			string aPlayerState = mInfoController.GetStringData ("state_Clear_2_9_first_Quest");
-			if (aUsed == string.Empty && aPlayerState == "Y") {
+			string aFirstQuestClear = mInfoController.GetStringData ("state_Clear_2_9_first_Quest");
+			if (aUsed == string.Empty && aFirstQuestClear == "Y") {
 				mInfoController.SetStringData ("TileMap_2_1_EyeUsed_1", "Y");
 				mEyeObject1.SetActive (true);
 				// The eye is shown for half a second; the name string must match a public method
@@ -76,8 +76,8 @@ public class csTileMap_2_1_Controller : csEventTileMapBase
 			}
 		} else if (_tag == "PASS_2ST") {
 			string aUsed = mInfoController.GetStringData ("TileMap_2_1_EyeUsed_2");
-			string aPlayerState = mInfoController.GetStringData ("state_Clear_2_9_first_Quest");
-			if (aUsed == string.Empty && aPlayerState == "Y") {
+			string aFirstQuestClear = mInfoController.GetStringData ("state_Clear_2_9_first_Quest");
+			if (aUsed == string.Empty && aFirstQuestClear == "Y") {
 				mInfoController.SetStringData ("TileMap_2_1_EyeUsed_2", "Y");
 				mEyeObject2.SetActive (true);
 				Invoke ("HideEyeObject2", 0.5f);		
@@ -86,8 +86,8 @@ public class csTileMap_2_1_Controller : csEventTileMapBase
 			}
 		} else if (_tag == "PASS_3ST") {
 			string aUsed = mInfoController.GetStringData ("TileMap_2_1_EyeUsed_3");
-			string aPlayerState = mInfoController.GetStringData ("state_Clear_2_9_first_Quest");
-			if (aUsed == string.Empty && aPlayerState == "Y") {
+			string aFirstQuestClear = mInfoController.GetStringData ("state_Clear_2_9_first_Quest");
+			if (aUsed == string.Empty && aFirstQuestClear == "Y") {
 				mInfoController.SetStringData ("TileMap_2_1_EyeUsed_3", "Y");
 				mEyeObject3.SetActive (true);
 				Invoke ("HideEyeObject3", 0.5f);								
@@ -95,19 +95,19 @@ public class csTileMap_2_1_Controller : csEventTileMapBase
 			}
 		} else if (_tag == "PASS_4ST") {
 			string aUsed = mInfoController.GetStringData ("TileMap_2_1_EyeUsed_4");
-			string aPlayerState = mInfoController.GetStringData ("state_Clear_2_9_first_Quest");
-			if (aUsed == string.Empty && aPlayerState == "Y") {
+			string aFirstQuestClear = mInfoController.GetStringData ("state_Clear_2_9_first_Quest");
+			if (aUsed == string.Empty && aFirstQuestClear == "Y") {
 				mInfoController.SetStringData ("TileMap_2_1_EyeUsed_4", "Y");
 				mEyeObject4.SetActive (true);
 				Invoke ("HideEyeObject4", 0.5f);								
 				AudioController.Play ("sound_2_77_cave");
 			}
 		} else if (_tag == "SettingDoneListener") {
-			string aState = mInfoController.GetStringData ("Event_item_2_6_tape_Get_State");
+			string aTapeGetState = mInfoController.GetStringData ("Event_item_2_6_tape_Get_State");
 			string aGhostAnimaEvent = mInfoController.GetStringData ("Event_2_1_ghost_AnimDone");
 			// The ghost starts only after the tape was picked up and only if it has not played
 			// before; the flag is set first so a later load takes the "done" path in CustomStart.
-			if (aState == "Y" && aGhostAnimaEvent == string.Empty) {
+			if (aTapeGetState == "Y" && aGhostAnimaEvent == string.Empty) {
 				mInfoController.SetStringData ("Event_2_1_ghost_AnimDone", "Y"); 
 				
 				mGhostEffectAnimator.SetTrigger ("start");
@@ -180,8 +180,7 @@ public class csTileMap_2_1_Controller : csEventTileMapBase
 		aNav.mStartPosition = mCharController.mPlayerStartTile;
 		
 		string aPlayerMoveSpeed = csCashItemInfoManager.GetInstance ().GetCurrentPlayerSpeed ();
-		float aSpeedFloat = float.Parse (aPlayerMoveSpeed);
-		aNav.mSpeed = aSpeedFloat/10;
+		aNav.mSpeed = float.Parse (aPlayerMoveSpeed)/10;
 		
 		aNav.mFindPathOffset = 3;
 		

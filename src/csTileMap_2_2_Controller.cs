@@ -29,10 +29,10 @@ public class csTileMap_2_2_Controller : csEventTileMapBase
 			}
 		} else if( _tag == "SettingDoneListener" ){
 			//没有钥匙伴随音效
-			bool aCardKey = mInfoController.ItemEnableGetState ("item_2_5_laboratory_cardkey");
+			bool aCardKeyEnable = mInfoController.ItemEnableGetState ("item_2_5_laboratory_cardkey");
 			// Without the cardkey the message and glass crash play once per save; the flag is set
 			// before showing so re-entering the floor stays quiet.
-			if (aCardKey == false) {
+			if (aCardKeyEnable == false) {
 				string aMessage = mInfoController.GetStringData ("Event_2_2_Message_Sound_Enabled");
 				if (aMessage == string.Empty) {
 					mInfoController.SetStringData ("Event_2_2_Message_Sound_Enabled", "Y");
@@ -102,8 +102,7 @@ public class csTileMap_2_2_Controller : csEventTileMapBase
 		aNav.mStartPosition = mCharController.mPlayerStartTile;
 		
 		string aPlayerMoveSpeed = csCashItemInfoManager.GetInstance ().GetCurrentPlayerSpeed ();
-		float aSpeedFloat = float.Parse (aPlayerMoveSpeed);
-		aNav.mSpeed = aSpeedFloat/10;
+		aNav.mSpeed = float.Parse (aPlayerMoveSpeed)/10;
 		
 		aNav.mFindPathOffset = 3;
 		

@@ -80,8 +80,7 @@ public class csTileMap_2_5_Controller : csEventTileMapBase
 		aNav.mStartPosition = mCharController.mPlayerStartTile;
 		
 		string aPlayerMoveSpeed = csCashItemInfoManager.GetInstance ().GetCurrentPlayerSpeed ();
-		float aSpeedFloat = float.Parse (aPlayerMoveSpeed);
-		aNav.mSpeed = aSpeedFloat/10;
+		aNav.mSpeed = float.Parse (aPlayerMoveSpeed)/10;
 		
 		aNav.mFindPathOffset = 3;
 		
@@ -101,8 +100,8 @@ public class csTileMap_2_5_Controller : csEventTileMapBase
 			return;
 		}
 		
-		bool aHaveKey = mInfoController.ItemEnableGetState ("item_2_7_B2_key");
-		if (aHaveKey) {
+		bool aKeyEnable = mInfoController.ItemEnableGetState ("item_2_7_B2_key");
+		if (aKeyEnable) {
 			return;
 		}
 		

@@ -73,8 +73,8 @@ public class csTileMap_2_6_Controller : csEventTileMapBase
 			mDeskDraw2.SetActive (false);
 		}
 		
-		bool aBackGround = mInfoController.ItemEnableGetState ("item_2_6_tape");
-		mSketchObject.SetActive (!aBackGround);
+		bool aTapeEnable = mInfoController.ItemEnableGetState ("item_2_6_tape");
+		mSketchObject.SetActive (!aTapeEnable);
 	}
 	
 	/// <summary>
@@ -164,8 +164,7 @@ public class csTileMap_2_6_Controller : csEventTileMapBase
 		aNav.mStartPosition = mCharController.mPlayerStartTile;
 		
 		string aPlayerMoveSpeed = csCashItemInfoManager.GetInstance ().GetCurrentPlayerSpeed ();
-		float aSpeedFloat = float.Parse (aPlayerMoveSpeed);
-		aNav.mSpeed = aSpeedFloat/10;
+		aNav.mSpeed = float.Parse (aPlayerMoveSpeed)/10;
 		
 		aNav.mFindPathOffset = 3;
 		

@@ -21,9 +21,9 @@ public class csTileMap_2_7_Controller : csEventTileMapBase
 			// seconds, so the monster only appears if danger mode is still "Y" then.
 			Invoke("CreateDangerModeMonster", 7.0f);
 
-			string floor3 = mInfoController.GetStringData("Event_Floor_B2_Monster_DangerMode");
+			string dangerMode = mInfoController.GetStringData("Event_Floor_B2_Monster_DangerMode");
 			
-			if(floor3 == "Y")
+			if(dangerMode == "Y")
 			{
 				csBGMManager.GetInstance().PlayBGM("BGM_monster");				
 			}
@@ -47,9 +47,9 @@ public class csTileMap_2_7_Controller : csEventTileMapBase
 		if(mMonster != null)
 			return;
 		
-		string floor3 = mInfoController.GetStringData("Event_Floor_B2_Monster_DangerMode");
+		string dangerMode = mInfoController.GetStringData("Event_Floor_B2_Monster_DangerMode");
 		
-		if(floor3 != "Y")
+		if(dangerMode != "Y")
 			return;
 		
 		csTileInfo startTileInfo = mCharController.mPlayerStartTile.GetComponent<csTileInfo>();
@@ -70,10 +70,10 @@ public class csTileMap_2_7_Controller : csEventTileMapBase
 		monsterNav.mStartPosition = mCharController.mPlayerStartTile;
 		
 		
-		string playerSpeedBonus = csCashItemInfoManager.GetInstance().GetCurrentPlayerSpeed();
+		string playerSpeedString = csCashItemInfoManager.GetInstance().GetCurrentPlayerSpeed();
 		// float.Parse throws if the speed string is not numeric, which stops the spawn after the
 		// monster is already created and parented.
-		float playerSpeed = float.Parse(playerSpeedBonus);	
+		float playerSpeed = float.Parse(playerSpeedString);	
 		
 		// The monster moves at a tenth of the player's speed value, e.g. 50 gives 5.
 		monsterNav.mSpeed = playerSpeed/10.0f;

@@ -37,12 +37,12 @@ public class csTileMap_3_2_Controller : csEventTileMapBase
 	{
 		csBGMManager.GetInstance().PlayBGM("BGM_floor_B2_Pal_Zoltan_Illes_The_Forest_of_Honor_and_Venom");
 		
-		string bVal = mInfoController.GetStringData("Used_Item_Machete");
-		string BVal2 = mInfoController.GetStringData("Used_Item_FeedingKey");
+		string usedMachete = mInfoController.GetStringData("Used_Item_Machete");
+		string usedFeedingKey = mInfoController.GetStringData("Used_Item_FeedingKey");
 		
-		string BVal3 = mInfoController.GetStringData("Used_Item_Hammer_3_2");
+		string usedHammer = mInfoController.GetStringData("Used_Item_Hammer_3_2");
 		
-		string BVal4 = mInfoController.GetStringData("DoorOpenSound_Start");
+		string doorOpenSoundStart = mInfoController.GetStringData("DoorOpenSound_Start");
 		
 		string fishKey = mInfoController.GetStringData("GETFISHKEY_3_6");
 		string lighter = mInfoController.GetStringData("GETLighter_3_7");
@@ -79,7 +79,7 @@ public class csTileMap_3_2_Controller : csEventTileMapBase
 		}
 		
 		
-		if(bVal == "Y")
+		if(usedMachete == "Y")
 		{
 			
 			mBushShadowObject.SetActive(false);
@@ -87,7 +87,7 @@ public class csTileMap_3_2_Controller : csEventTileMapBase
 		}
 		
 		
-		if(BVal2 == "Y")
+		if(usedFeedingKey == "Y")
 		{
 			string check = mInfoController.GetStringData("CreateSnake_3_1");
 			// Before the snake is created the tile acts as a door; afterwards it becomes an event
@@ -106,13 +106,13 @@ public class csTileMap_3_2_Controller : csEventTileMapBase
 				mtile_5_9_Event.mEventState = "LOCK";
 			}
 		}
-		if(BVal3 == "Y")
+		if(usedHammer == "Y")
 		{
 			
 			mBrokenSwitch.SetActive(true);
 		}
 		
-		if(BVal4 == "Y")
+		if(doorOpenSoundStart == "Y")
 		{
 			mBrokenFrame.SetActive(true);
 			mSnakeSkin.SetActive(true);
@@ -150,13 +150,13 @@ public class csTileMap_3_2_Controller : csEventTileMapBase
 		
 		if(_tag == "Stage_Two_Snake")
 		{
-			string checkSnake = mInfoController.GetStringData("GETFeedingRoomKey_3_5");
+			string getFeedingRoomKey = mInfoController.GetStringData("GETFeedingRoomKey_3_5");
 			
 			string checkFeedingKey = mInfoController.GetStringData("Used_Item_FeedingKey");
 			if(checkFeedingKey == string.Empty)
 			{
 				AudioController.Play("sound_0_19_door_lock_already");
-				if(checkSnake == "Y")
+				if(getFeedingRoomKey == "Y")
 				{	
 					// The snake appears 3.5 s later only if the feeding key is still unused at
 					// that moment.
@@ -187,8 +187,8 @@ public class csTileMap_3_2_Controller : csEventTileMapBase
 		if(_tag == "Snake_bottom")
 		{
 			
-			string checkval = mInfoController.GetStringData("GETFISHKEY_3_6");
-			if(checkval == "Y")
+			string fishKey = mInfoController.GetStringData("GETFISHKEY_3_6");
+			if(fishKey == "Y")
 			{
 				string lighter = mInfoController.GetStringData("GETLighter_3_7");
 				if(lighter == string.Empty)
@@ -207,9 +207,9 @@ public class csTileMap_3_2_Controller : csEventTileMapBase
 		{
 			// The first tag seizes the player and sends the snake to its target; any later one
 			// hides the snake and kills the player.
-			string val = mInfoController.GetStringData("Map_3_2_NextAni");
+			string nextAni = mInfoController.GetStringData("Map_3_2_NextAni");
 
-			if(val == string.Empty)
+			if(nextAni == string.Empty)
 			{
 				CharController = mPlayController.mPlayerObject.GetComponent<csCharacterController>();				
 				CharController.mIsEnable = false;

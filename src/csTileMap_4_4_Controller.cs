@@ -50,11 +50,10 @@ public class csTileMap_4_4_Controller : csEventTileMapBase
 				Invoke("CreatMonsterBear", 1.5f);
 			}
 
-			string createBearMode2 = mInfoController.GetStringData ("Event_4_5_CreateMonster_Mode");
-			string createBearMode3 = mInfoController.GetStringData ("Event_DangerMode_Floor_Follow_Bear");
+			string followBearMode = mInfoController.GetStringData ("Event_DangerMode_Floor_Follow_Bear");
 
 			// Danger music plays when either flag is "Y": the button-4 bear or the following bear.
-			if (createBearMode2 == "Y" || createBearMode3 == "Y")
+			if (createBearMode == "Y" || followBearMode == "Y")
 			{
 				csBGMManager.GetInstance ().PlayBGM ("BGM_monster");
 			}
@@ -67,9 +66,9 @@ public class csTileMap_4_4_Controller : csEventTileMapBase
 
 	public void RefreshState()
 	{
-		string data1 = mInfoController.GetStringData ("Event_4_4_ItemUseInWaterHall");
+		string waterHallItemUsed = mInfoController.GetStringData ("Event_4_4_ItemUseInWaterHall");
 
-		if (data1 == string.Empty)
+		if (waterHallItemUsed == string.Empty)
 		{
 			mAnimalObject1.SetActive (true);
 		}
@@ -97,9 +96,9 @@ public class csTileMap_4_4_Controller : csEventTileMapBase
 			}
 		}
 		
-		string data2 = mInfoController.GetStringData ("Event_4_2_Monster_Bear_Moved");
+		string bearMoved = mInfoController.GetStringData ("Event_4_2_Monster_Bear_Moved");
 
-		if (data2 == "Y")
+		if (bearMoved == "Y")
 		{
 			mBloodObject1.SetActive(true);
 		}
@@ -109,9 +108,9 @@ public class csTileMap_4_4_Controller : csEventTileMapBase
 		}
 
 		// Any non-empty value shows the second blood prop, not only "Y".
-		string data3 = mInfoController.GetStringData ("Event_DangerMode_Floor_Follow_Bear");
+		string followBearMode = mInfoController.GetStringData ("Event_DangerMode_Floor_Follow_Bear");
 
-		if (data3 == string.Empty)
+		if (followBearMode == string.Empty)
 		{
 			mBloodObject2.SetActive(false);
 		}
@@ -136,12 +135,12 @@ public class csTileMap_4_4_Controller : csEventTileMapBase
 
 		csTileController tileController = playController.mMapContainer.GetComponent<csTileController>();
 
-		GameObject _playerObject = playController.mPlayerObject;
+		GameObject playerObject = playController.mPlayerObject;
 
 		mMonster = csGameObjectManager.GetInstance().GetGameObjectFromPrefabString("Monster_Bear_Base");
 		mMonster.transform.parent = playController.mMapContainer.transform;
 
-		csCharacterController charController = _playerObject.GetComponent<csCharacterController>();
+		csCharacterController charController = playerObject.GetComponent<csCharacterController>();
 
 
 		csMonsterNav monster = mMonster.GetComponent<csMonsterNav>();
@@ -153,14 +152,14 @@ public class csTileMap_4_4_Controller : csEventTileMapBase
 		mMonster.transform.position = monster.mStartPosition.transform.position;
 
 		csMonsterDirection monsterDir = mMonster.GetComponent<csMonsterDirection> ();
-		monsterDir.mPlayerObject = _playerObject;
+		monsterDir.mPlayerObject = playerObject;
 	}
 
 	public void TryCreateMonsterBear()
 	{
-		string data1 = mInfoController.GetStringData ("Event_DangerMode_Floor_Follow_Bear");
+		string followBearMode = mInfoController.GetStringData ("Event_DangerMode_Floor_Follow_Bear");
 
-		if (data1 == "Y")
+		if (followBearMode == "Y")
 		{
 			csTileMap_4_Common tileMapCommon = gameObject.GetComponent<csTileMap_4_Common>();
 

@@ -52,8 +52,8 @@ public class csTileMap_4_8_Controller : csEventTileMapBase
 		}
 
         // Any non-empty value of the danger-mode flag shows the crab props, not just "Y".
-        string boardStart = mInfoController.GetStringData("Event_DangerMode_Floor_Follow_Bear");
-        if(boardStart == string.Empty)
+        string followBearMode = mInfoController.GetStringData("Event_DangerMode_Floor_Follow_Bear");
+        if(followBearMode == string.Empty)
         {
             mCrabObjects.SetActive(false);
         }
@@ -69,13 +69,13 @@ public class csTileMap_4_8_Controller : csEventTileMapBase
 
 		if (_tag == "BROKENGLASS") //이벤트 판넬 통과 하면
         {
-			string keyEvent = mInfoController.GetStringData ("Event_4_8_Glass_Is_Broken");
+			string glassBroken = mInfoController.GetStringData ("Event_4_8_Glass_Is_Broken");
             
 			bool HaveItemState = mInfoController.ItemEnableGetState("item_4_10_ice_pick");
 
 			// The glass breaks only once, and only while the player lacks the ice pick; an already
 			// set flag keeps the sound from replaying. The broken glass shows at once.
-			if (keyEvent == string.Empty && !HaveItemState) { 
+			if (glassBroken == string.Empty && !HaveItemState) { 
 				mInfoController.SetStringData("Event_4_8_Glass_Is_Broken", "Y"); // 글래스 깨짐 
 				AudioController.Play ("sound_1_53_broken_window");
 				RefreshState();
@@ -96,10 +96,10 @@ public class csTileMap_4_8_Controller : csEventTileMapBase
                 mChildAnimator.SetTrigger("hide");
             }
 
-            string mode = mInfoController.GetStringData("Event_4_5_CreateMonster_Mode");
-            string crabMode = mInfoController.GetStringData("Event_DangerMode_Floor_Follow_Bear"); 
+            string createBearMode = mInfoController.GetStringData("Event_4_5_CreateMonster_Mode");
+            string followBearMode = mInfoController.GetStringData("Event_DangerMode_Floor_Follow_Bear"); 
             // Either monster mode switches to the chase music; otherwise the floor track plays.
-            if (mode == "Y" || crabMode == "Y")
+            if (createBearMode == "Y" || followBearMode == "Y")
             {
                 csBGMManager.GetInstance().PlayBGM("BGM_monster");
             }
@@ -130,9 +130,9 @@ public class csTileMap_4_8_Controller : csEventTileMapBase
 	/// </summary>
 	public void RefreshState()
 	{
-		string keyEvent = mInfoController.GetStringData ("Event_4_8_Glass_Is_Broken");
+		string glassBroken = mInfoController.GetStringData ("Event_4_8_Glass_Is_Broken");
         
-		if (keyEvent == "Y") 
+		if (glassBroken == "Y") 
 		{
 			mBrokenGlassObject.SetActive (true);
 		}
@@ -144,10 +144,10 @@ public class csTileMap_4_8_Controller : csEventTileMapBase
 
 
         //Event_4_11_Crab_Crear   BrokenWater 
-        string boardCheck = mInfoController.GetStringData("Event_4_11_Crab_Crear");
+        string crabClear = mInfoController.GetStringData("Event_4_11_Crab_Crear");
         // With the crab cleared, the broken water tile shows and every listed tile becomes
         // unwalkable; otherwise all are walkable again.
-        if (boardCheck == "Y") {
+        if (crabClear == "Y") {
 			mBrokenWaterTile.SetActive (true);
 			for(int i = 0;i<mTileContainer.Count;i++)
 			{
@@ -181,15 +181,13 @@ public class csTileMap_4_8_Controller : csEventTileMapBase
             mMonster = csGameObjectManager.GetInstance().GetGameObjectFromPrefabString("Monster_Follow_Crab_base");
             mMonster.transform.parent = game.mMapContainer.transform;
 
-            csMonsterNavAni ani = mMonster.GetComponent<csMonsterNavAni>();
+            csMonsterNavAni monsterNav = mMonster.GetComponent<csMonsterNavAni>();
 
-            csTileController curController = gameObject.GetComponent<csTileController>();
-
-            ani.mTileController = curController;
+            monsterNav.mTileController = gameObject.GetComponent<csTileController>();
             // The crab starts on the player's start tile, so it enters from the same place as the
             // player.
-            ani.mStartPosition = mCharController.mPlayerStartTile;
-            mMonster.transform.position = ani.mStartPosition.transform.position;
+            monsterNav.mStartPosition = mCharController.mPlayerStartTile;
+            mMonster.transform.position = monsterNav.mStartPosition.transform.position;
 
             csMonsterDirection direction = mMonster.GetComponent<csMonsterDirection>();
 

@@ -34,9 +34,9 @@ public class csTileMap_4_9_Controller : csEventTileMapBase
 
         if (_tag == "SettingDoneListener")
         {
-            string mode = mInfoController.GetStringData("Event_4_5_CreateMonster_Mode");
-            string crabMode = mInfoController.GetStringData("Event_DangerMode_Floor_Follow_Bear");
-            if (mode == "Y" || crabMode == "Y")
+            string createBearMode = mInfoController.GetStringData("Event_4_5_CreateMonster_Mode");
+            string followBearMode = mInfoController.GetStringData("Event_DangerMode_Floor_Follow_Bear");
+            if (createBearMode == "Y" || followBearMode == "Y")
             {
                 csBGMManager.GetInstance().PlayBGM("BGM_monster");
             }
@@ -85,10 +85,10 @@ public class csTileMap_4_9_Controller : csEventTileMapBase
 
 
 
-        string boardStart = mInfoController.GetStringData("Event_DangerMode_Floor_Follow_Bear");
+        string followBearMode = mInfoController.GetStringData("Event_DangerMode_Floor_Follow_Bear");
 
         // The key case and large glass show broken for any non-empty danger-mode value.
-        if (boardStart == string.Empty)
+        if (followBearMode == string.Empty)
         {
             mBrokenKeyCase.SetActive(false);
             mBrokenLargeGlass.SetActive(false);

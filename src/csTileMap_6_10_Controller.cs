@@ -50,11 +50,11 @@ public class csTileMap_6_10_Controller : csEventTileMapBase
 
 	public void CheckCurrentHaveSight()
 	{
-		string data = mInfoController.GetStringData("Event_6_9_Clear_Queen_Light");
+		string queenLight = mInfoController.GetStringData("Event_6_9_Clear_Queen_Light");
 
 		// 이미 가지고 있는지 체크
 		string itemCount = mInfoController.ItemCount("item_6_9_anglerfish_lamp");
-		if (int.Parse(itemCount) > 0 || data != string.Empty)
+		if (int.Parse(itemCount) > 0 || queenLight != string.Empty)
 		{
 			mPlayController.SetEnableShadow(false);
 			return;

@@ -137,8 +137,7 @@ public class csTileMap_6_11_Controller : csEventTileMapBase
         mMonster.transform.parent = playController.mMapContainer.transform;
 
         var charController = chracterObject.GetComponent<csCharacterController>();
-        var monsterObject = mMonster;
-        var monsterController = monsterObject.GetComponent<csMonsterNav>();
+        var monsterController = mMonster.GetComponent<csMonsterNav>();
         monsterController.mTileController = gameObject.GetComponent<csTileController>();
         monsterController.mStartPosition = mCharController.mPlayerStartTile;
         // The monster is moved to its start tile after the prefab is created, so it does not
@@ -186,8 +185,7 @@ public class csTileMap_6_11_Controller : csEventTileMapBase
         mMonster.transform.parent = playController.mMapContainer.transform;
 
         var charController = chracterObject.GetComponent<csCharacterController>();
-        var monsterObject = mMonster;
-        var monsterController = monsterObject.GetComponent<csMonsterNav>();
+        var monsterController = mMonster.GetComponent<csMonsterNav>();
         monsterController.mTileController = gameObject.GetComponent<csTileController>();
         monsterController.mStartPosition = mMonsterBeginTile;
         mMonster.transform.position = monsterController.mStartPosition.transform.position;

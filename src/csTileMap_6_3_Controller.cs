@@ -181,8 +181,7 @@ public class csTileMap_6_3_Controller : csEventTileMapBase
         mMonster.transform.parent = playController.mMapContainer.transform;
 
         var charController = chracterObject.GetComponent<csCharacterController>();
-        var monsterObject = mMonster;
-        var monsterController = monsterObject.GetComponent<csMonsterNav>();
+        var monsterController = mMonster.GetComponent<csMonsterNav>();
         monsterController.mTileController = gameObject.GetComponent<csTileController>();
         monsterController.mStartPosition = mCharController.mPlayerStartTile;
         mMonster.transform.position = monsterController.mStartPosition.transform.position;

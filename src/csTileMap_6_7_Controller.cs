@@ -56,10 +56,10 @@ public class csTileMap_6_7_Controller : csEventTileMapBase
             {
                 // While the egg item is not enabled, the eye takes away every lamp held, using the
                 // full current count as the amount to subtract.
-                string eyeCount = mInfoController.ItemCount("item_6_9_anglerfish_lamp");
-                if (int.Parse(eyeCount) > 0)
+                string lampCount = mInfoController.ItemCount("item_6_9_anglerfish_lamp");
+                if (int.Parse(lampCount) > 0)
                 {
-                    mInfoController.SubItemCount("item_6_9_anglerfish_lamp", eyeCount);
+                    mInfoController.SubItemCount("item_6_9_anglerfish_lamp", lampCount);
                     // The popup answers with "EVENT_1", which stops the shake and rechecks sight
                     // now that the lamps are gone.
                     mPlayController.ShowMessagePopup(LO.String("text_6_7_2"), this, "EVENT_1");
@@ -77,11 +77,11 @@ public class csTileMap_6_7_Controller : csEventTileMapBase
 
     public void CheckCurrentHaveSight()
     {
-        string data = mInfoController.GetStringData("Event_6_9_Clear_Queen_Light");
+        string queenLight = mInfoController.GetStringData("Event_6_9_Clear_Queen_Light");
 
         // 이미 가지고 있는지 체크
         string itemCount = mInfoController.ItemCount("item_6_9_anglerfish_lamp");
-        if (int.Parse(itemCount) > 0 || data != string.Empty)
+        if (int.Parse(itemCount) > 0 || queenLight != string.Empty)
         {
             mPlayController.SetEnableShadow(false);
             return;

@@ -52,14 +52,14 @@ public class csTileMap_7_2_Controller : csEventTileMapBase
         mMonster = csGameObjectManager.GetInstance().GetGameObjectFromPrefabString("MonsterBoss_Base");
         mMonster.transform.parent = playController.mMapContainer.transform;
         // 몬스터 담당 제어
-        csMonsterNav monsterObject = mMonster.GetComponent<csMonsterNav>();
-        monsterObject.mTileController = mapTile.GetComponent<csTileController>();
+        csMonsterNav monsterNav = mMonster.GetComponent<csMonsterNav>();
+        monsterNav.mTileController = mapTile.GetComponent<csTileController>();
         // The boss starts on the player's start tile and is placed there at once.
-        monsterObject.mStartPosition = mCharController.mPlayerStartTile;
-        mMonster.transform.position = monsterObject.mStartPosition.transform.position;
+        monsterNav.mStartPosition = mCharController.mPlayerStartTile;
+        mMonster.transform.position = monsterNav.mStartPosition.transform.position;
 
         // 몬스터에 따른 개별 세팅
-        csMonsterBossCustom bossObject = mMonster.GetComponent<csMonsterBossCustom>();
-        bossObject.mPlayerObject = player;
+        csMonsterBossCustom monsterBossCustom = mMonster.GetComponent<csMonsterBossCustom>();
+        monsterBossCustom.mPlayerObject = player;
     }
 }

@@ -25,18 +25,18 @@ public class csTileMap_8_2_Controller : csEventTileMapBase
 
 	public override void CustomStart ()
 	{
-		string _StartString = mInfoController.GetStringData ("OriginalEnding_Start");
+		string _originalEndingStart = mInfoController.GetStringData ("OriginalEnding_Start");
 		mPlayController.SettingEnableKeyPad (false);
 		mPlayController.HideKeyPad ();
 		// No "OriginalEnding_Start" value means the ending has not started before, so the
 		// bad-ending path runs; otherwise "Return_8_2_Controller" chooses between the origin
 		// sequence and the return sequence.
-		if (_StartString == string.Empty) {
+		if (_originalEndingStart == string.Empty) {
 			mPlayController.DisableBlackCoverUnderUI (this, "BadEndingStart");
 
 		} else {
-			string _String = mInfoController.GetStringData ("Return_8_2_Controller");
-			if (_String == string.Empty) {
+			string _returnState = mInfoController.GetStringData ("Return_8_2_Controller");
+			if (_returnState == string.Empty) {
 				csBGMManager.GetInstance ().CompusionStopBGM ();
  
 
@@ -239,8 +239,8 @@ public class csTileMap_8_2_Controller : csEventTileMapBase
 			mPlayController.mPlayerObject.SetActive (false);
 			// The same save key chosen in CustomStart picks the ending here: empty goes to the end
 			// text and title scene, otherwise the return sequence.
-			string _String = mInfoController.GetStringData ("Return_8_2_Controller");
-			if (_String == string.Empty) {
+			string _returnState = mInfoController.GetStringData ("Return_8_2_Controller");
+			if (_returnState == string.Empty) {
 				Listener ("BlackCover", null);
 			} else {
 				mPlayController.EnableBlackCoverUnderUI (this, "Return_Ani_1");

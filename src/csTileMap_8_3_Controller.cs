@@ -109,8 +109,8 @@ public class csTileMap_8_3_Controller : csEventTileMapBase
 		{
 			// The player object is passed to this object's csTileController before it is hidden,
 			// so the tile map keeps a reference to it.
-			var tmpCom = this.gameObject.GetComponent<csTileController>() ;
-			tmpCom.mPlayerObject = mPlayController.mPlayerObject ; 
+			var tileController = this.gameObject.GetComponent<csTileController>() ;
+			tileController.mPlayerObject = mPlayController.mPlayerObject ; 
 			// 주인공 제거 이펙트 
 			mPlayController.mPlayerObject.SetActive(false) ; 
 

@@ -48,12 +48,11 @@ public class csTilemap_1_6_Controller : csEventTileMapBase
 		
 		string tFootMonster = mInfoController.GetStringData("AllMapFootMonster");
 		string tGET_StoreKey = mInfoController.GetStringData("GET_StoreKey");
-		string tGET_StoreKey_CHcek = mInfoController.GetStringData("GET_StoreKey");
 
 		csBGMManager.GetInstance().PlayBGM ("BGM_floor_1_Kevin_MacLeod_Night_Music");
 		// With the castle broken and the store key not yet taken, tile 10_5 stays blocked,
 		// matching the state right after SetGameEnd.
-		if ((tGET_StoreKey_CHcek == string.Empty) && (tCASTLE_BROKEN == "Y") ){
+		if ((tGET_StoreKey == string.Empty) && (tCASTLE_BROKEN == "Y") ){
 			mTile_10_5_info.mEnableMove = false;
 		}
 
@@ -183,8 +182,8 @@ public class csTilemap_1_6_Controller : csEventTileMapBase
 			// Death applies only while the stage is started and HeadGhoustDie is not "Y". The
 			// head's animator is stopped first.
 			if (tSTAGEONESTART == "Y" && HeadGhoustDie != "Y") {
-				Animator Boss = mHeadObject.GetComponent<Animator> ();
-				Boss.SetTrigger ("stop");
+				Animator headAnimator = mHeadObject.GetComponent<Animator> ();
+				headAnimator.SetTrigger ("stop");
 				
 				mCharController.CharacterDie ();
 			}
